@@ -1,0 +1,40 @@
+using Dorvania.DataContracts.Datasets.DataInterfaces;
+using Dorvania.Infrastructure.Serialization;
+using System.Runtime.Serialization;
+using System.ComponentModel;
+
+namespace Dorvania.DataContracts.Datasets
+{
+    /// <summary>
+    /// Defaults applied when the item is used on an invoice; the fields match BillItem but are kept
+    /// as a separate contract.
+    /// </summary>
+    [DataContract]
+    [FieldName("Invoice Item")]
+    [Description("An invoice item includes details about a product of service that is provided to customers")]
+    public class InvoiceItem : IDatasetHasAccountRef, IDatasetHasTaxRateRef
+    {
+        [DataMember(Order = 1)]
+        [FieldName("Description")]
+        [Description("The description of the item")]
+        public string Description { get; set; }
+
+        /// <summary>
+        /// Nullable so that a missing default price is not read as zero.
+        /// </summary>
+        [DataMember(Order = 2)]
+        [FieldName("Unit Price")]
+        [Description("The default unit price for the item")]
+        public decimal? UnitPrice { get; set; }
+
+        [DataMember(Order = 3)]
+        [FieldName("Nominal Account Reference")]
+        [Description("Reference to the default nominal account the item is linked to")]
+        public AccountRef AccountRef { get; set; }
+
+        [DataMember(Order = 4)]
+        [FieldName("Tax Rate Reference")]
+        [Description("Reference to the default tax rate code the line item is linked to")]
+        public TaxRateRef TaxRateRef { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dorvania.DataContracts.Datasets.DataInterfaces
+{
+    public interface IDatasetEntityRef
+    {
+        string Id { get; set; }
+    }
+}

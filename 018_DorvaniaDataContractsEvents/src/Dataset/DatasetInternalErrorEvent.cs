@@ -1,0 +1,10 @@
+using System;
+
+namespace Dorvania.DataContracts.Events.Dataset
+{
+    /// <summary>
+    /// A dataset internal error.
+    /// </summary>
+    [Serializable]
+    public class DatasetInternalErrorEvent : SyncStatusErrorEvent { }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Dorvania.DataContracts.Events.Dataset
+{
+    /// <summary>
+    /// Queued for the sorting stage.
+    /// </summary>
+    [Serializable]
+    public class DatasetSortingQueuedEvent : SyncStatusEvent { }
+}

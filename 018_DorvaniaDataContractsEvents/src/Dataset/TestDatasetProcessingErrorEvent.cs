@@ -1,0 +1,12 @@
+using System;
+
+namespace Dorvania.DataContracts.Events.Dataset
+{
+    /// <summary>
+    /// Is still a processing error, so handlers of the base type also receive it.
+    /// </summary>
+    [Serializable]
+    public class TestDatasetProcessingErrorEvent : DatasetProcessingErrorEvent
+    {
+    }
+}

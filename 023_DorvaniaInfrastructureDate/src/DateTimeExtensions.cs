@@ -1,0 +1,64 @@
+using System;
+
+namespace Dorvania.Infrastructure.Date
+{
+    public static class DateTimeExtensions
+    {
+        public static TimeSpan Milliseconds(this int asInt)
+        {
+            return TimeSpan.FromMilliseconds(asInt);
+        }
+
+        public static TimeSpan Seconds(this int asInt)
+        {
+            return TimeSpan.FromSeconds(asInt);
+        }
+
+        public static TimeSpan Minutes(this int asInt)
+        {
+            return TimeSpan.FromMinutes(asInt);
+        }
+
+        public static TimeSpan Hours(this int asInt)
+        {
+            return TimeSpan.FromHours(asInt);
+        }
+
+        public static TimeSpan And(this TimeSpan timeSpan, TimeSpan timeSpanToAdd)
+        {
+            return timeSpan.Add(timeSpanToAdd);
+        }
+
+        public static bool IsBetween(this DateTime dateTime, DateTime one, DateTime two)
+        {
+            // Bounds may be given in either order; both ends are inclusive.
+            return new DatetimeComparison(dateTime).Between(ref one, ref two);
+        }
+    }
+
+    public struct DatetimeComparison
+    {
+        private readonly DateTime _timeOne;
+
+        public DatetimeComparison(DateTime timeOne)
+        {
+            _timeOne = timeOne;
+        }
+
+        public bool Between(ref DateTime one, ref DateTime two)
+        {
+            if (one > two)
+            {
+                return _timeOne >= two && _timeOne <= one;
+            }
+
+            if (one < two)
+            {
+                return _timeOne <= two && _timeOne >= one;
+            }
+
+            // Equal bounds match only that exact instant.
+            return _timeOne == one && _timeOne == two;
+        }
+    }
+}

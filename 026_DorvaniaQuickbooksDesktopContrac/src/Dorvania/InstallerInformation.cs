@@ -1,0 +1,7 @@
+namespace Dorvania.QuickbooksDesktop.Contract.Dorvania
+{
+    public class InstallerInformation
+    {
+        public string Region { get; set; }
+    }
+}

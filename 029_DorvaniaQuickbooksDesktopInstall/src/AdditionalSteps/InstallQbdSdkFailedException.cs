@@ -1,0 +1,18 @@
+using Dorvania.Infrastructure.Exceptions;
+
+namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
+{
+    /// <summary>
+    /// Raised when msiexec exits with a nonzero code; the code is kept in the message, with status
+    /// 500.
+    /// </summary>
+    public class InstallQbdSdkFailedException : DorvaniaException
+    {
+        public InstallQbdSdkFailedException(int msiExitCode)
+            : base(
+                $"QuickBooks SDK install failed. Error code {msiExitCode}",
+                 500)
+        {
+        }
+    }
+}
