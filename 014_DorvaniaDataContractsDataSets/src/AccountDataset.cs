@@ -149,7 +149,7 @@ namespace Dorvania.DataContracts.Datasets
         /// </summary>
         public bool IsSparseDeleted()
         {
-            return Id != null && Status == AccountStatus.Archived && Type == AccountType.Undefined &&
+            return Id != null && Status == AccountStatus.Archived && Type == AccountType.Unknown &&
                    CurrentBalance == null && ModifiedDate == null && SourceModifiedDate == null &&
                    NominalCode == null && Description == null && FullyQualifiedCategory == null &&
                    FullyQualifiedName == null && Currency == null;

@@ -135,7 +135,7 @@ namespace Dorvania.DataContracts.Datasets
         public bool IsSparseDeleted()
         {
             return Id != null && TransactionId == null && Note   == null && BankAccountRef == null &&
-                   Date == default(DateTime) && Status == AccountTransactionStatus.Undefined
+                   Date == default(DateTime) && Status == AccountTransactionStatus.Unknown
                    && Currency == null && CurrencyRate == 0 && TotalAmount == 0;
         }
     }

@@ -25,6 +25,16 @@ namespace Dorvania.DataContracts.Push
         /// Operation should attempt to update an existing record
         /// </summary>
         [EnumMember(Value = "existing")]
-        ReplaceExisting
+        ReplaceExisting,
+
+        /// <summary>
+        /// Operation pushes each line on its own
+        /// </summary>
+        LineByLine,
+
+        /// <summary>
+        /// Operation pushes all lines together
+        /// </summary>
+        Batch
     }
 }

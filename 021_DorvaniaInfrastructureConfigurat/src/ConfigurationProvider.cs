@@ -5,6 +5,8 @@ using System.Collections.ObjectModel;
 using System.Configuration;
 using System.Linq;
 using Microsoft.Extensions.Configuration;
+using ConfigurationBuilder = Microsoft.Extensions.Configuration.ConfigurationBuilder;
+using ConfigurationManager = System.Configuration.ConfigurationManager;
 
 namespace Dorvania.Infrastructure.Configuration
 {

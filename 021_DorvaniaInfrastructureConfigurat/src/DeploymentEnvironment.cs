@@ -18,6 +18,9 @@ namespace Dorvania.Infrastructure.Configuration
         Staging,
 
         /// <summary>The production</summary>
-        Production
+        Production,
+
+        /// <summary>The user acceptance testing</summary>
+        Uat
     }
 }

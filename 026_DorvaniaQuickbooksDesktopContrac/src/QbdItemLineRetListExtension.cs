@@ -2,7 +2,7 @@ namespace Dorvania.QuickbooksDesktop.Contract
 {
     #region Using Directives
 
-    using Dorvania.QuickbooksDesktop.Contract.Interfaces;
+    using global::Dorvania.QuickbooksDesktop.Contract.Interfaces;
 
     using System.Collections.Generic;
 

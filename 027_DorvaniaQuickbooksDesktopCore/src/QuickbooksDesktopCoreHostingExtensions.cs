@@ -12,6 +12,7 @@ using Dorvania.QuickbooksDesktop.Core.Clients;
 using Dorvania.QuickbooksDesktop.Core.Services;
 using Microsoft.Extensions.DependencyInjection;
 using NLog;
+using ILogger = Dorvania.Connector.Logging.ILogger;
 #nullable enable
 
 namespace Dorvania.QuickbooksDesktop.Core

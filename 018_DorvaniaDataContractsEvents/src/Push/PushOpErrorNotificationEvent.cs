@@ -1,4 +1,3 @@
-using Dorvania.DataContracts.Push.Enums;
 using System;
 
 namespace Dorvania.DataContracts.Events.Push
