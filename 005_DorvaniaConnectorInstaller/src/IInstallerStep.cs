@@ -15,6 +15,6 @@ namespace Dorvania.Connector.Installer
         /// </summary>
         Task ExecuteAsync(InstallContext context);
 
-        (string, string) DescribeException(Exception ex);
+        (string Description, string UserMessage) DescribeException(Exception ex);
     }
 }

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Dorvania.Connector.Logging;
 using Dorvania.Connector.Utilities.ProgressReporting;
 
 namespace Dorvania.Connector.Installer
@@ -16,11 +15,5 @@ namespace Dorvania.Connector.Installer
         /// </summary>
         Task ExecuteAsync(InstallContext context, IProgressTracker stepProgress);
 
-        /// <summary>
-        /// When called through the plain interface, progress goes to a tracker with a null logger,
-        /// so the step still runs but its progress is not shown.
-        /// </summary>
-        Task IInstallerStep.ExecuteAsync(InstallContext context) =>
-            ExecuteAsync(context, new ProgressTracker(new NullLogger<IProgressTracker>()));
     }
 }

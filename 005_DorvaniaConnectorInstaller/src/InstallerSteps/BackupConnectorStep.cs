@@ -54,7 +54,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
             var files = _pathService.EnumerateFiles(baseDir);
             foreach (string file in files)
             {
-                string relative = System.IO.Path.GetRelativePath(baseDir, file);
+                string relative = PathHelper.GetRelativePath(baseDir, file);
                 // Files at the update package path are not copied into the backup.
                 if (!System.IO.Path.GetFullPath(file).Equals(updateFolder, StringComparison.InvariantCultureIgnoreCase))
                 {

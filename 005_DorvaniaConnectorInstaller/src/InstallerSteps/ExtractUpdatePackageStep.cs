@@ -86,7 +86,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
         {
             foreach (var file in _pathService.EnumerateFiles(extractDir))
             {
-                var relPath = Path.GetRelativePath(extractDir, file);
+                var relPath = PathHelper.GetRelativePath(extractDir, file);
                 var dest = Path.Combine(installDir, relPath);
 
                 results.Append("\n\t")

@@ -71,7 +71,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
             // Copy the files to migrate from the previously installed version into the new install directory
             foreach (var file in _pathService.EnumerateFiles(sourceDir, _config.FilesToMigrate))
             {
-                var destFile = System.IO.Path.GetRelativePath(sourceDir, file);
+                var destFile = PathHelper.GetRelativePath(sourceDir, file);
                 var fullDestFile = System.IO.Path.Combine(destDir, destFile);
 
                 if (_pathService.FileExists(fullDestFile) && preservedFiles.Contains(fullDestFile))

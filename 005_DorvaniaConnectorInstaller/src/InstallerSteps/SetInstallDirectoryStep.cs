@@ -1,5 +1,6 @@
 using Dorvania.Connector.Utilities;
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Dorvania.Connector.Installer.InstallerSteps
@@ -28,7 +29,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
             var client = context.Client;
             ThrowHelpers.ThrowIfArgumentNull(ref client, nameof(InstallContext.ClientId));
 
-            var installDir = await _installDirectoryQueryFactory.Create().Execute(context.Client);
+            var installDir = await _installDirectoryQueryFactory.Create().Execute(context.Client, CancellationToken.None);
 
             _pathService.CreateDirectory(installDir);
 

@@ -36,7 +36,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
 
         public override string Description => "Starting connector...";
 
-        public override (string Title, string Hint) DescribeException(Exception ex)
+        public override (string Description, string UserMessage) DescribeException(Exception ex)
         {
             return ("Unable to start connector", "Please try again and if the problem persists, contact support");
         }
@@ -72,7 +72,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
                 // the original FileNotFoundException is still thrown.
                 try
                 {
-                    fileList = string.Join(";", _pathService.EnumerateFiles(context.InstallDirectoryPath, null, null));
+                    fileList = string.Join(";", _pathService.EnumerateFiles(context.InstallDirectoryPath, include: null, exclude: null));
                 }
                 catch (Exception e)
                 {

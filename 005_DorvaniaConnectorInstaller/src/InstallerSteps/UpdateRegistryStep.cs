@@ -30,7 +30,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
 
         public override string Description => "Updating registry...";
 
-        public override (string Title, string Hint) DescribeException(Exception ex)
+        public override (string Description, string UserMessage) DescribeException(Exception ex)
         {
             return ("Failed to update registry", "Please confirm that you have the necessary permission to update your " +
                                                  "local registry (HKEY_CURRENT_USER) and try again.");

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Dorvania.Connector.Abstractions;
 using Dorvania.Connector.Installer.Builder;
 using Dorvania.Connector.Installer.Hosting;
 using static Dorvania.Connector.Utilities.ThrowHelpers;
@@ -24,7 +23,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
 
         public override string Description => "Validating license key...";
 
-        public override (string Title, string Hint) DescribeException(Exception ex) =>
+        public override (string Description, string UserMessage) DescribeException(Exception ex) =>
             ("Failed to validate license key", "Please check that you have correctly entered the license key and that " +
                                                "you are connected to the internet.");
 

@@ -40,7 +40,7 @@ namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
         /// A refusal gets its own explanation. Any other failure, including a nonzero msiexec exit,
         /// gets the generic disk and permission advice.
         /// </summary>
-        public override (string Message, string Details) DescribeException(Exception ex)
+        public override (string Description, string UserMessage) DescribeException(Exception ex)
         {
             if (ex is QuickbooksSdkNotInstalledException)
             {

@@ -32,7 +32,7 @@ namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
 
         public override string Description => "Preparing registry for update...";
 
-        public override (string Message, string Details) DescribeException(Exception ex)
+        public override (string Description, string UserMessage) DescribeException(Exception ex)
         {
             return (
                 "Unable to prepare registry for update",

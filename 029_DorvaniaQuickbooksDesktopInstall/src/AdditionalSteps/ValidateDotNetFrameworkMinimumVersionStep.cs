@@ -27,7 +27,7 @@ namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
         /// <summary>
         /// Unknown errors show their own message; a missing framework shows the version required.
         /// </summary>
-        public override (string Message, string Details) DescribeException(Exception ex)
+        public override (string Description, string UserMessage) DescribeException(Exception ex)
         {
             switch (ex)
             {

@@ -77,7 +77,7 @@ namespace Dorvania.Connector.Installer.Tests.InstallerSteps
             {
                 // Paths with quotes or percent signs would break the quoting or expand as
                 // variables in cmd, so they are left in place.
-                if (item.Contains('"') || item.Contains('%'))
+                if (item.Contains("\"") || item.Contains("%"))
                 {
                     continue;
                 }

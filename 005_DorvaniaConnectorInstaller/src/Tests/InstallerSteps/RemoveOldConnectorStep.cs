@@ -74,7 +74,7 @@ namespace Dorvania.Connector.Installer.Tests.InstallerSteps
             // of the old directory.
             var allFiles = _config.OldFilesToDeleteOnMigration.Concat(_config.FilesToMigrate).ToHashSet();
 
-            string[] files = _pathService.EnumerateFiles(oldInstallDir, patterns: allFiles).ToArray();
+            string[] files = _pathService.EnumerateFiles(oldInstallDir, globPatterns: allFiles.ToArray()).ToArray();
             foreach (string file in files)
             {
                 // Files that cannot be deleted, for example because they are locked, are queued
