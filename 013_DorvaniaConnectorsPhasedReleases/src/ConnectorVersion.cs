@@ -48,7 +48,7 @@ namespace Dorvania.Connectors.PhasedReleases
 
         public static bool operator ==(ConnectorVersion left, ConnectorVersion right)
         {
-            return left?.Equals(right) ?? right == null;
+            return left?.Equals(right) ?? right is null;
         }
 
         public static bool operator !=(ConnectorVersion left, ConnectorVersion right)
@@ -112,7 +112,7 @@ namespace Dorvania.Connectors.PhasedReleases
 
         public bool Equals(ConnectorVersion? other)
         {
-            return other != null &&
+            return other is not null &&
                    Major == other.Major &&
                    Minor == other.Minor &&
                    Revision == other.Revision &&

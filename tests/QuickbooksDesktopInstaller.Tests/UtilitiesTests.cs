@@ -1,0 +1,372 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Dorvania.Connector.Logging;
+using Dorvania.Connector.Settings;
+using Dorvania.Connector.Utilities;
+using Dorvania.Connector.Utilities.Registry;
+using Dorvania.Connectors.PhasedReleases;
+using Xunit;
+
+namespace QuickbooksDesktopInstaller.Tests
+{
+    /// <summary>A fresh temp folder per test, removed on dispose.</summary>
+    public sealed class UtilitiesTempDir : IDisposable
+    {
+        public string Path { get; } = Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "utiltest-" + Guid.NewGuid())).FullName;
+
+        public string File(string name, string content = "")
+        {
+            var path = System.IO.Path.Combine(Path, name);
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+            System.IO.File.WriteAllText(path, content);
+            return path;
+        }
+
+        public void Dispose() => Directory.Delete(Path, true);
+    }
+
+    public class UtilitiesPathServiceTests
+    {
+        private readonly PathService _paths = new PathService(ConnectorTypeInfo.QuickbooksDesktop);
+
+        [Fact]
+        public void PerClientFoldersAreKeyedByClientAndConnector()
+        {
+            var clientId = Guid.NewGuid();
+            var temp = Path.GetTempPath();
+            var localData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+
+            Assert.Equal(Path.Combine(temp, "dorvania", clientId.ToString(), "quickbooksdesktop"), _paths.GetTempDirectory(clientId));
+            Assert.Equal(Path.Combine(temp, "dorvania", "Quickbooks Desktop"), _paths.GetTempDirectory());
+            Assert.Equal(Path.Combine(localData, "Dorvania", clientId.ToString()), _paths.GetDorvaniaInstallFolder(clientId));
+            Assert.Equal(Path.Combine(localData, "Dorvania"), _paths.GetDorvaniaInstallFolder(null));
+
+            var tempFile = _paths.GetTempFileName(clientId);
+            try
+            {
+                Assert.Equal(_paths.GetTempDirectory(clientId), Path.GetDirectoryName(tempFile));
+                Assert.True(Directory.Exists(Path.GetDirectoryName(tempFile)));
+                Assert.False(File.Exists(tempFile));
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine(temp, "dorvania", clientId.ToString()), true);
+            }
+        }
+
+        [Fact]
+        public void EnumerateFilesAppliesIncludeExcludeAndBangPatterns()
+        {
+            using var dir = new UtilitiesTempDir();
+            dir.File("a.log");
+            dir.File("old.log");
+            dir.File("b.txt");
+            dir.File("sub/c.log");
+            string[] Names(IEnumerable<string> files) => files.Select(f => Path.GetFullPath(f).Substring(dir.Path.Length + 1).Replace('\\', '/')).OrderBy(n => n).ToArray();
+
+            Assert.Equal(new[] { "a.log", "b.txt", "old.log" }, Names(_paths.EnumerateFiles(dir.Path)));
+            Assert.Equal(new[] { "a.log", "sub/c.log" }, Names(_paths.EnumerateFiles(dir.Path, "**/*.log", "!old.log")));
+            Assert.Equal(new[] { "b.txt", "old.log" }, Names(_paths.EnumerateFiles(dir.Path, include: new[] { "*.*" }, exclude: new[] { "a.*" })));
+        }
+
+        [Fact]
+        public void OpenHelpersMoveAndSizeWorkOnFiles()
+        {
+            using var dir = new UtilitiesTempDir();
+            var file = Path.Combine(dir.Path, "data.txt");
+
+            using (var writer = new StreamWriter(_paths.OpenWrite(file))) writer.Write("hello world");
+            using (var writer = new StreamWriter(_paths.OpenReadWrite(file))) writer.Write("HE");
+            using (var reader = new StreamReader(_paths.OpenRead(file))) Assert.Equal("HEllo world", reader.ReadToEnd());
+            Assert.Equal(11, _paths.GetFileSize(file));
+            Assert.Equal(0, _paths.GetFileSize(Path.Combine(dir.Path, "missing")));
+
+            var target = dir.File("target.txt", "old");
+            _paths.Move(file, file, overwrite: true);
+            Assert.True(File.Exists(file));
+            _paths.Move(file, target, overwrite: true);
+            Assert.False(File.Exists(file));
+            Assert.Equal("HEllo world", _paths.ReadAllText(target));
+            Assert.Throws<FileNotFoundException>(() => _paths.OpenRead(file));
+        }
+    }
+
+    public class UtilitiesRegistryTests
+    {
+        [Fact]
+        public void StartupValueIsSetReadAndDeletedPerClient()
+        {
+            var clientId = Guid.NewGuid();
+            var logger = new ListLogger();
+            var registry = new RegistryManager(logger, ConnectorTypeInfo.QuickbooksDesktop, new RegistryKeyManager());
+            try
+            {
+                Assert.False(registry.TryGetConnectorLocationFromRegistry(clientId, out var none));
+                Assert.Equal("", none);
+
+                registry.SetStartupValue(clientId, "/opt/connector/Connector.exe");
+
+                Assert.True(registry.TryGetConnectorLocationFromRegistry(clientId, out var location));
+                Assert.Equal("/opt/connector/Connector.exe", location);
+                Assert.Equal(location, registry.GetValue(@"HKEY_CURRENT_USER\" + registry.StartupKey, $"Dorvaniaquickbooksdesktop_{clientId}"));
+
+                registry.DeleteStartupValue(clientId);
+                registry.DeleteStartupValue(clientId);
+
+                Assert.Equal("", registry.GetStartupValue(clientId));
+                Assert.DoesNotContain(logger.LogEntries, e => e.LogLevel == LogLevel.Error);
+            }
+            finally
+            {
+                using var run = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(registry.StartupKey, true);
+                run?.DeleteValue($"Dorvaniaquickbooksdesktop_{clientId}", false);
+            }
+        }
+
+        [Fact]
+        public void KeyManagerDeleteIgnoresMissingKeyButNotMissingValue()
+        {
+            var keys = new RegistryKeyManager();
+            var path = @"Software\UtilitiesTests_" + Guid.NewGuid();
+            try
+            {
+                keys.DeleteValue(path, "anything");
+                Assert.Null(keys.GetValue(path, "anything"));
+
+                keys.SetValue("/" + path, "name", "value");
+                Assert.Equal("value", keys.GetValue(path, "name"));
+
+                keys.DeleteValue(path, "name");
+                Assert.Null(keys.GetValue(path, "name"));
+                Assert.ThrowsAny<ArgumentException>(() => keys.DeleteValue(path, "name"));
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(path, false);
+            }
+        }
+    }
+
+    public class UtilitiesProcessTests
+    {
+        [Fact]
+        public void KillerLogsMissingFolderAndAbsentRestartManager()
+        {
+            using var dir = new UtilitiesTempDir();
+            dir.File("Connector.exe");
+            var logger = new ListLogger<ConnectorKiller>();
+            var killer = new ConnectorKiller(logger, new PathService(ConnectorTypeInfo.QuickbooksDesktop));
+
+            killer.WaitForConnectorToExit(Path.Combine(dir.Path, "missing"));
+            Assert.Contains(logger.LogEntries, e => e.LogLevel == LogLevel.Debug && e.Message.StartsWith("Can't find anything"));
+
+            killer.WaitForConnectorToExit(dir.Path);
+            var error = Assert.Single(logger.LogEntries, e => e.LogLevel == LogLevel.Error);
+            Assert.Contains("rstrtmgr", error.Data.ToString());
+        }
+
+        [Fact]
+        public void KillFallbackEndsProcessesStartedFromTheFolder()
+        {
+            using var dir = new UtilitiesTempDir();
+            var exe = Path.Combine(dir.Path, "utilsleep");
+            File.Copy("/bin/sleep", exe);
+            var processes = new ProcessManager();
+            Assert.Equal(0, processes.StartAndWaitForExit(new ProcessStartInfo("chmod", $"+x \"{exe}\"") { UseShellExecute = false }).ExitCode);
+
+            var started = processes.Start(exe, "30");
+            try
+            {
+                Assert.False(started.HasExited);
+                Assert.StartsWith(dir.Path, processes.GetProcessFilePath(started));
+
+                var killer = new ConnectorKiller(new ListLogger<ConnectorKiller>(), new PathService(ConnectorTypeInfo.QuickbooksDesktop));
+                typeof(ConnectorKiller).GetMethod("KillConnectorFallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(killer, new object[] { dir.Path });
+
+                Assert.True(started.WaitForExit(5000));
+            }
+            finally
+            {
+                if (!started.HasExited) started.Kill();
+            }
+        }
+    }
+
+    public class UtilitiesConnectorIdTests
+    {
+        /// <summary>The real PathService with CurrentPath rooted in a test folder.</summary>
+        private sealed class RootedPathService : IPathService
+        {
+            private readonly PathService _inner = new PathService(ConnectorTypeInfo.QuickbooksDesktop);
+            private readonly string _root;
+            public RootedPathService(string root) => _root = root;
+            public string CurrentPath() => _root;
+            public string CurrentPath(string fileInPath) => Path.Combine(_root, fileInPath);
+            public string CurrentPath(params string[] combinePaths) => Path.Combine(new[] { _root }.Concat(combinePaths).ToArray());
+            public string CurrentAssembly() => _inner.CurrentAssembly();
+            public string CurrentLogsPath() => CurrentPath("Logs");
+            public string CurrentLogsPath(string fileInPath) => Path.Combine(CurrentLogsPath(), fileInPath);
+            public void Delete(string filePath) => _inner.Delete(filePath);
+            public void CreateDirectory(string path) => _inner.CreateDirectory(path);
+            public void DeleteDirectory(string path, bool recursive) => _inner.DeleteDirectory(path, recursive);
+            public bool DirectoryExists(string path) => _inner.DirectoryExists(path);
+            public IEnumerable<string> GetDirectoryContents(string path) => _inner.GetDirectoryContents(path);
+            public IEnumerable<string> EnumerateFiles(string path, params string[] globPatterns) => _inner.EnumerateFiles(path, globPatterns);
+            public IEnumerable<string> EnumerateFiles(string path, IEnumerable<string> include = null, IEnumerable<string> exclude = null) => _inner.EnumerateFiles(path, include, exclude);
+            public bool FileExists(string path) => _inner.FileExists(path);
+            public string GetDorvaniaInstallFolder(Guid? clientId) => _inner.GetDorvaniaInstallFolder(clientId);
+            public long? GetFileSize(string filePath) => _inner.GetFileSize(filePath);
+            public string GetTempDirectory(Guid clientId) => _inner.GetTempDirectory(clientId);
+            public string GetTempFileName(Guid clientId) => _inner.GetTempFileName(clientId);
+            public void Move(string sourceFileName, string destFileName, bool overwrite = false) => _inner.Move(sourceFileName, destFileName, overwrite);
+            public void Copy(string sourceFileName, string destFileName, bool overwrite = false) => _inner.Copy(sourceFileName, destFileName, overwrite);
+            public Stream Open(string filePath, FileMode fileMode, FileAccess fileAccess, FileShare fileShare) => _inner.Open(filePath, fileMode, fileAccess, fileShare);
+            public string ReadAllText(string fileName) => _inner.ReadAllText(fileName);
+            public string UniqueClientPathId() => _inner.UniqueClientPathId();
+            public void WriteAllBytes(string fileName, byte[] data) => _inner.WriteAllBytes(fileName, data);
+            public void WriteAllText(string fileName, string data) => _inner.WriteAllText(fileName, data);
+        }
+
+        private static Guid ReadId(string root)
+        {
+            using var provider = new ConnectorIdProvider(new RootedPathService(root));
+            return provider.GetConnectorId();
+        }
+
+        [Fact]
+        public void ConnectorIdIsCreatedOnceAndKeptInConnectorDat()
+        {
+            using var dir = new UtilitiesTempDir();
+
+            var id = ReadId(dir.Path);
+
+            Assert.NotEqual(Guid.Empty, id);
+            Assert.NotEqual(ConnectorIdProvider.ErrorValue, id);
+            Assert.Equal(Enumerable.Reverse(id.ToByteArray()), File.ReadAllBytes(Path.Combine(dir.Path, "connector.dat")));
+            Assert.Equal(id, ReadId(dir.Path));
+        }
+
+        [Theory]
+        [InlineData(3, 7)]
+        [InlineData(16, 0)]
+        public void UnusableConnectorDatIsReplacedWithANewId(int length, byte fill)
+        {
+            using var dir = new UtilitiesTempDir();
+            File.WriteAllBytes(Path.Combine(dir.Path, "connector.dat"), Enumerable.Repeat(fill, length).ToArray());
+
+            var id = ReadId(dir.Path);
+
+            Assert.NotEqual(Guid.Empty, id);
+            Assert.NotEqual(ConnectorIdProvider.ErrorValue, id);
+            Assert.Equal(id, ReadId(dir.Path));
+        }
+    }
+
+    public class UtilitiesConcurrencyTests
+    {
+        private sealed class Resource : IDisposable
+        {
+            public bool Disposed { get; private set; }
+            public void Dispose() => Disposed = true;
+        }
+
+        [Fact]
+        public async Task AsyncLazyRunsFactoryOnceCachesErrorsUntilReset()
+        {
+            var runs = 0;
+            var fail = true;
+            using var lazy = AsyncLazy.Create(async () =>
+            {
+                Interlocked.Increment(ref runs);
+                await Task.Delay(20);
+                if (fail) throw new InvalidOperationException("boom");
+                return new Resource();
+            });
+
+            var failures = await Task.WhenAll(Enumerable.Range(0, 5).Select(_ => Record.ExceptionAsync(() => lazy.GetValueAsync().AsTask())));
+            Assert.All(failures, e => Assert.Equal("boom", e.Message));
+            Assert.Equal(AsyncLazyState.Error, lazy.State);
+            Assert.Throws<InvalidOperationException>(() => lazy.TryGetValueIfCreated(out _));
+            Assert.Equal(1, runs);
+
+            fail = false;
+            await lazy.ResetAsync();
+            var values = await Task.WhenAll(Enumerable.Range(0, 5).Select(_ => lazy.GetValueAsync().AsTask()));
+            Assert.Equal(2, runs);
+            Assert.All(values, v => Assert.Same(values[0], v));
+            Assert.True(lazy.TryGetValueIfCreated(out var cached));
+
+            lazy.Reset();
+            Assert.True(cached.Disposed);
+            Assert.Equal(AsyncLazyState.Initial, lazy.State);
+        }
+
+        [Fact]
+        public async Task AtomicSemaphoreAndErrorHelpersKeepTheirContracts()
+        {
+            var counter = new Atomic<int>(0);
+            await Task.WhenAll(Enumerable.Range(0, 50).Select(_ => Task.Run(() => counter.Mutate((in int v) => v + 1))));
+            Assert.Equal(50, counter.Get());
+            Assert.Equal(51, counter.Mutate((in int v) => v + 1, out var previous));
+            Assert.Equal(50, previous);
+            Assert.Equal(51, counter.Exchange(7));
+            Assert.Equal(7, counter.Get());
+
+            var semaphore = new SemaphoreSlim(1, 1);
+            using (await semaphore.TakeOneAsync())
+            {
+                using (semaphore.TryTakeOne(0, out var taken)) Assert.False(taken);
+            }
+            using (semaphore.TryTakeOne(0, out var taken)) Assert.True(taken);
+            using (semaphore.TakeOne()) Assert.Equal(0, semaphore.CurrentCount);
+            Assert.Equal(1, semaphore.CurrentCount);
+
+            Exception seen = null;
+            await Task.FromException(new TimeoutException()).HandleErrors(e => seen = e.SourceException);
+            Assert.IsType<TimeoutException>(seen);
+            Assert.Equal(-1, await Task.FromException<int>(new TimeoutException()).HandleErrors(_ => -1));
+            Assert.Equal(5, await Task.FromResult(5).HandleErrors(_ => -1));
+        }
+    }
+
+    public class UtilitiesConnectorVersionTests
+    {
+        [Fact]
+        public void VersionsParseCompareAndEqual()
+        {
+            var version = ConnectorVersion.Parse("3.1.0.45");
+
+            Assert.Equal(new ConnectorVersion(3, 1, 0, 45), version);
+            Assert.True(version == new ConnectorVersion(3, 1, 0, 45));
+            Assert.False(version == null);
+            Assert.True(version != null);
+            Assert.True((ConnectorVersion)null == null);
+            Assert.False(version.Equals(null));
+            Assert.Equal(new Version(3, 1, 0, 45), (Version)version);
+            Assert.Equal("3.1.0.45", version.ToString());
+            Assert.Equal(ConnectorVersion.FromBuildNumber(45), ConnectorVersion.Parse("45"));
+            Assert.Null(ConnectorVersion.Parse(null));
+
+            Assert.True(ConnectorVersion.Parse("9.9.9.44") < version);
+            Assert.True(ConnectorVersion.Parse("1.0.0.46") > version);
+            Assert.Equal(0, ConnectorVersion.Parse("45").CompareTo(version));
+            Assert.True(version.CompareTo(null) > 0);
+        }
+
+        [Theory]
+        [InlineData("1.2")]
+        [InlineData("1.2.3")]
+        [InlineData("1.2.3.x")]
+        [InlineData("")]
+        public void MalformedVersionsThrowFormatException(string text)
+        {
+            Assert.Throws<FormatException>(() => ConnectorVersion.Parse(text));
+        }
+    }
+}
