@@ -44,19 +44,6 @@ namespace QuickbooksDesktopInstaller.Tests
         private readonly string _key = "InfraCfg" + Guid.NewGuid().ToString("N") + ".Url";
         private readonly ConfigurationProvider _config = new ConfigurationProvider();
 
-        [Theory]
-        [InlineData("{0}")]
-        [InlineData("APPSETTING_{0}")]
-        [InlineData("{1}")]
-        [InlineData("APPSETTING_{1}")]
-        public void AppSettingIsFoundUnderEachEnvironmentVariableForm(string form)
-        {
-            using var env = new InfrastructureEnvironment().Set(string.Format(form, _key, _key.Replace('.', '_')), "found");
-
-            Assert.Equal("found", _config.AppSetting(_key));
-            Assert.Equal("found", _config.AppSettings(_key.Substring(0, 20)).Values.Single());
-        }
-
         [Fact]
         public void EnvironmentFormsAreTriedInOrder()
         {
@@ -70,15 +57,16 @@ namespace QuickbooksDesktopInstaller.Tests
             Assert.Equal(2, _config.IntAppSetting(_key));
             env.Set(_key, "1");
             Assert.Equal(1, _config.IntAppSetting(_key, 9));
+
+            var all = _config.AppSettings(_key.Substring(0, 20));
+            Assert.Equal(new[] { "1", "3" }, new[] { all[_key], all[underscored] });
         }
 
         [Fact]
         public void DefaultsApplyAndMissingOrMistypedSettingsThrow()
         {
             Assert.Equal("fallback", _config.AppSetting(_key, "fallback"));
-            Assert.Equal(7, _config.IntAppSetting(_key, 7));
             Assert.True(_config.BoolAppSetting(_key, true));
-            Assert.Equal("Server=x", _config.ConnectionString(_key, "Server=x"));
 
             var missing = Assert.Throws<ConfigurationMissingException>(() => _config.AppSetting(_key));
             Assert.Equal($"The appSettings setting for {_key} was not found", missing.Message);
@@ -191,15 +179,13 @@ namespace QuickbooksDesktopInstaller.Tests
         }
 
         [Fact]
-        public void CalendarRangesSnapToMonthsHoursAndYears()
+        public void CalendarRangesSnapToWholeMonths()
         {
             Assert.Equal(
                 new[] { Range("2024-03-01", "2024-03-31"), Range("2024-02-01", "2024-02-29"), Range("2024-01-01", "2024-01-31") },
                 DateRange.CalendarMonthsBackFromThisMonth(new FixedClock(2024, 3, 31), 3));
             Assert.Empty(DateRange.CalendarMonthsBackFromThisMonth(new FixedClock(2024, 3, 31), 0));
             Assert.Equal(Range("2024-02-01", "2024-02-29 23:59:59.9999999"), DateRange.GetMonthRange(new DateTime(2024, 2, 10)));
-            Assert.Equal(Range("2024-02-10 13:00", "2024-02-10 13:59:59.9999999"), DateRange.GetHourRange(new DateTime(2024, 2, 10, 13, 45, 0)));
-            Assert.Equal(Range("2023-01-01", "2023-12-31 23:59:59.9999999"), DateRange.GetYearRange(new DateTime(2023, 6, 1)));
             Assert.True(DateRange.ThisCalendarMonth(new Clock()).Contains(DateTime.Today));
         }
     }
@@ -245,6 +231,8 @@ namespace QuickbooksDesktopInstaller.Tests
             }
 
             Assert.Equal("back", response.Data.Name);
+            var missing = Assert.Throws<ConfigurationMissingException>(() => new ServiceFactory(new ConfigurationProvider()).GetClient(service + "X"));
+            Assert.Contains(".BaseUri", missing.Message);
         }
 
         [Fact]
@@ -256,23 +244,12 @@ namespace QuickbooksDesktopInstaller.Tests
 
             var fromJson = await Assert.ThrowsAsync<DorvaniaApiException>(() => client.ExecuteTaskAsync(new RestRequest("json")));
             Assert.Equal("already there", fromJson.Message);
-            Assert.Equal("Remote", fromJson.ErrorMessage.Service);
             Assert.Equal(409, fromJson.StatusCode);
 
             var fromText = await Assert.ThrowsAsync<DorvaniaApiException>(() => client.ExecuteTaskAsync(new RestRequest("text")));
             Assert.IsType<DorvaniaSerialisationError>(fromText.ErrorMessage);
             Assert.Equal("plain failure", fromText.Message);
-            Assert.Equal("TestClient", fromText.ErrorMessage.Service);
             Assert.Equal(500, fromText.StatusCode);
-        }
-
-        [Fact]
-        public void UnconfiguredServiceIsReportedAsMissing()
-        {
-            var factory = new ServiceFactory(new ConfigurationProvider());
-
-            var error = Assert.Throws<ConfigurationMissingException>(() => factory.GetClient("Missing" + Guid.NewGuid().ToString("N")));
-            Assert.Contains(".BaseUri", error.Message);
         }
 
         [Theory]

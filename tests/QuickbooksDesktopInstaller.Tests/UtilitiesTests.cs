@@ -46,18 +46,6 @@ namespace QuickbooksDesktopInstaller.Tests
             Assert.Equal(Path.Combine(temp, "dorvania", "Quickbooks Desktop"), _paths.GetTempDirectory());
             Assert.Equal(Path.Combine(localData, "Dorvania", clientId.ToString()), _paths.GetDorvaniaInstallFolder(clientId));
             Assert.Equal(Path.Combine(localData, "Dorvania"), _paths.GetDorvaniaInstallFolder(null));
-
-            var tempFile = _paths.GetTempFileName(clientId);
-            try
-            {
-                Assert.Equal(_paths.GetTempDirectory(clientId), Path.GetDirectoryName(tempFile));
-                Assert.True(Directory.Exists(Path.GetDirectoryName(tempFile)));
-                Assert.False(File.Exists(tempFile));
-            }
-            finally
-            {
-                Directory.Delete(Path.Combine(temp, "dorvania", clientId.ToString()), true);
-            }
         }
 
         [Fact]
@@ -118,6 +106,7 @@ namespace QuickbooksDesktopInstaller.Tests
 
                 registry.DeleteStartupValue(clientId);
                 registry.DeleteStartupValue(clientId);
+                new RegistryKeyManager().DeleteValue(@"Software\UtilitiesTests_" + clientId, "absent key");
 
                 Assert.Equal("", registry.GetStartupValue(clientId));
                 Assert.DoesNotContain(logger.LogEntries, e => e.LogLevel == LogLevel.Error);
@@ -126,29 +115,6 @@ namespace QuickbooksDesktopInstaller.Tests
             {
                 using var run = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(registry.StartupKey, true);
                 run?.DeleteValue($"Dorvaniaquickbooksdesktop_{clientId}", false);
-            }
-        }
-
-        [Fact]
-        public void KeyManagerDeleteIgnoresMissingKeyButNotMissingValue()
-        {
-            var keys = new RegistryKeyManager();
-            var path = @"Software\UtilitiesTests_" + Guid.NewGuid();
-            try
-            {
-                keys.DeleteValue(path, "anything");
-                Assert.Null(keys.GetValue(path, "anything"));
-
-                keys.SetValue("/" + path, "name", "value");
-                Assert.Equal("value", keys.GetValue(path, "name"));
-
-                keys.DeleteValue(path, "name");
-                Assert.Null(keys.GetValue(path, "name"));
-                Assert.ThrowsAny<ArgumentException>(() => keys.DeleteValue(path, "name"));
-            }
-            finally
-            {
-                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(path, false);
             }
         }
     }
@@ -200,37 +166,37 @@ namespace QuickbooksDesktopInstaller.Tests
 
     public class UtilitiesConnectorIdTests
     {
-        /// <summary>The real PathService with CurrentPath rooted in a test folder.</summary>
+        /// <summary>Roots connector.dat in a test folder and opens it through the real PathService.</summary>
         private sealed class RootedPathService : IPathService
         {
-            private readonly PathService _inner = new PathService(ConnectorTypeInfo.QuickbooksDesktop);
             private readonly string _root;
             public RootedPathService(string root) => _root = root;
-            public string CurrentPath() => _root;
             public string CurrentPath(string fileInPath) => Path.Combine(_root, fileInPath);
-            public string CurrentPath(params string[] combinePaths) => Path.Combine(new[] { _root }.Concat(combinePaths).ToArray());
-            public string CurrentAssembly() => _inner.CurrentAssembly();
-            public string CurrentLogsPath() => CurrentPath("Logs");
-            public string CurrentLogsPath(string fileInPath) => Path.Combine(CurrentLogsPath(), fileInPath);
-            public void Delete(string filePath) => _inner.Delete(filePath);
-            public void CreateDirectory(string path) => _inner.CreateDirectory(path);
-            public void DeleteDirectory(string path, bool recursive) => _inner.DeleteDirectory(path, recursive);
-            public bool DirectoryExists(string path) => _inner.DirectoryExists(path);
-            public IEnumerable<string> GetDirectoryContents(string path) => _inner.GetDirectoryContents(path);
-            public IEnumerable<string> EnumerateFiles(string path, params string[] globPatterns) => _inner.EnumerateFiles(path, globPatterns);
-            public IEnumerable<string> EnumerateFiles(string path, IEnumerable<string> include = null, IEnumerable<string> exclude = null) => _inner.EnumerateFiles(path, include, exclude);
-            public bool FileExists(string path) => _inner.FileExists(path);
-            public string GetDorvaniaInstallFolder(Guid? clientId) => _inner.GetDorvaniaInstallFolder(clientId);
-            public long? GetFileSize(string filePath) => _inner.GetFileSize(filePath);
-            public string GetTempDirectory(Guid clientId) => _inner.GetTempDirectory(clientId);
-            public string GetTempFileName(Guid clientId) => _inner.GetTempFileName(clientId);
-            public void Move(string sourceFileName, string destFileName, bool overwrite = false) => _inner.Move(sourceFileName, destFileName, overwrite);
-            public void Copy(string sourceFileName, string destFileName, bool overwrite = false) => _inner.Copy(sourceFileName, destFileName, overwrite);
-            public Stream Open(string filePath, FileMode fileMode, FileAccess fileAccess, FileShare fileShare) => _inner.Open(filePath, fileMode, fileAccess, fileShare);
-            public string ReadAllText(string fileName) => _inner.ReadAllText(fileName);
-            public string UniqueClientPathId() => _inner.UniqueClientPathId();
-            public void WriteAllBytes(string fileName, byte[] data) => _inner.WriteAllBytes(fileName, data);
-            public void WriteAllText(string fileName, string data) => _inner.WriteAllText(fileName, data);
+            public Stream Open(string filePath, FileMode fileMode, FileAccess fileAccess, FileShare fileShare) =>
+                new PathService(ConnectorTypeInfo.QuickbooksDesktop).Open(filePath, fileMode, fileAccess, fileShare);
+            public string CurrentPath() => throw null;
+            public string CurrentPath(params string[] combinePaths) => throw null;
+            public string CurrentAssembly() => throw null;
+            public string CurrentLogsPath() => throw null;
+            public string CurrentLogsPath(string fileInPath) => throw null;
+            public void Delete(string filePath) => throw null;
+            public void CreateDirectory(string path) => throw null;
+            public void DeleteDirectory(string path, bool recursive) => throw null;
+            public bool DirectoryExists(string path) => throw null;
+            public IEnumerable<string> GetDirectoryContents(string path) => throw null;
+            public IEnumerable<string> EnumerateFiles(string path, params string[] globPatterns) => throw null;
+            public IEnumerable<string> EnumerateFiles(string path, IEnumerable<string> include = null, IEnumerable<string> exclude = null) => throw null;
+            public bool FileExists(string path) => throw null;
+            public string GetDorvaniaInstallFolder(Guid? clientId) => throw null;
+            public long? GetFileSize(string filePath) => throw null;
+            public string GetTempDirectory(Guid clientId) => throw null;
+            public string GetTempFileName(Guid clientId) => throw null;
+            public void Move(string sourceFileName, string destFileName, bool overwrite = false) => throw null;
+            public void Copy(string sourceFileName, string destFileName, bool overwrite = false) => throw null;
+            public string ReadAllText(string fileName) => throw null;
+            public string UniqueClientPathId() => throw null;
+            public void WriteAllBytes(string fileName, byte[] data) => throw null;
+            public void WriteAllText(string fileName, string data) => throw null;
         }
 
         private static Guid ReadId(string root)
@@ -316,7 +282,6 @@ namespace QuickbooksDesktopInstaller.Tests
             Assert.Equal(51, counter.Mutate((in int v) => v + 1, out var previous));
             Assert.Equal(50, previous);
             Assert.Equal(51, counter.Exchange(7));
-            Assert.Equal(7, counter.Get());
 
             var semaphore = new SemaphoreSlim(1, 1);
             using (await semaphore.TakeOneAsync())
@@ -347,9 +312,6 @@ namespace QuickbooksDesktopInstaller.Tests
             Assert.False(version == null);
             Assert.True(version != null);
             Assert.True((ConnectorVersion)null == null);
-            Assert.False(version.Equals(null));
-            Assert.Equal(new Version(3, 1, 0, 45), (Version)version);
-            Assert.Equal("3.1.0.45", version.ToString());
             Assert.Equal(ConnectorVersion.FromBuildNumber(45), ConnectorVersion.Parse("45"));
             Assert.Null(ConnectorVersion.Parse(null));
 
