@@ -298,7 +298,7 @@ namespace Dorvania.QuickbooksDesktop.Core.Clients
                     {
                         RequestFormat = DataFormat.Json
                     }
-                    .AddParameter("Body", json, "application/json", ParameterType.RequestBody);
+                    .AddParameter("application/json", json, ParameterType.RequestBody);
                 // The task is returned without awaiting, so the caller sees send errors.
                 return _client.ExecuteTaskAsync(request);
             }
