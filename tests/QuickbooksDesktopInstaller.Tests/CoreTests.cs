@@ -139,5 +139,40 @@ namespace QuickbooksDesktopInstaller.Tests
                 }
             }
         }
+
+        private static string Error(int status, string error) =>
+            $"{{\"statusCode\":{status},\"service\":\"QbdApi\",\"error\":\"{error}\"}}";
+
+        [Fact]
+        public async Task ErrorAnswersBecomeNullsEmptiesFlagsOrExceptionsPerCall()
+        {
+            // Company answers 404 with the server's not-found errors, Other answers 500.
+            var other = Guid.NewGuid();
+            using (var api = new CoreApi(r => r.PathAndQuery.Contains(Company.ToString())
+                ? (404, Error(404, r.PathAndQuery.EndsWith("dataConnection") ? "DataConnectionNotFound: none" : "CompanyNotFoundException: gone"))
+                : (500, Error(500, "Internal"))))
+            {
+                Assert.Null(await api.Client.GetClientDetailsAsync(other));
+                Assert.Null(await api.Client.GetCompanyDetailsAsync(other));
+                Assert.Null(await api.Client.GetUpdateUrlAsync());
+                Assert.Empty(await api.Client.GetPushesAsync(other));
+                Assert.Empty(await api.Client.GetDatasetsToRefreshAsync(other));
+                var notFound = await Assert.ThrowsAsync<DorvaniaApiException>(() => api.Client.GetDatasetsToRefreshAsync(Company));
+                Assert.Equal(404, notFound.StatusCode);
+                await Assert.ThrowsAsync<DorvaniaApiException>(() => api.Client.ForceDatasetsToRefreshAsync(other));
+                await Assert.ThrowsAsync<DorvaniaApiException>(() => api.Client.Status());
+                Assert.False(api.Client.TryGetLinkSiteRedirect(other, out var url) || url != null);
+                Assert.True(await api.Client.DeauthoriseAsync(Company));
+                Assert.False(await api.Client.DeauthoriseAsync(other));
+                Assert.Equal("There is no existing data connection to your QuickBooks company data file.",
+                    (await api.Client.TryGetCompanyDataConnectionAsync(Company)).Message);
+                var failed = await api.Client.TryGetCompanyDataConnectionAsync(other);
+                Assert.False(failed.IsSuccess);
+                Assert.StartsWith("There was an error connecting to the server", failed.Message);
+                await api.Client.CancelActiveFetches(new[] { other });
+                await api.Client.CancelActiveFetches(new Guid[0]);
+                Assert.Equal(14, api.Listener.Requests.Count);
+            }
+        }
     }
 }

@@ -126,6 +126,11 @@ namespace Dorvania.QuickbooksDesktop.Core.Clients
 
                 return true;
             }
+            catch (DorvaniaApiException ex) when (ex.StatusCode == (int)HttpStatusCode.NotFound)
+            {
+                _logger.Log(LogLevel.Information, companyId, "No matching company was found to deauthorise");
+                return true;
+            }
             catch (Exception ex)
             {
                 _logger?.LogError(companyId, "Failed to deauthorise company", ex);
