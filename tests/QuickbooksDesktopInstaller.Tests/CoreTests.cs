@@ -21,23 +21,36 @@ using Xunit;
 
 namespace QuickbooksDesktopInstaller.Tests
 {
-    /// <summary>Starts a listener and points Service.QbdApi at it through the environment.</summary>
+    /// <summary>Starts a listener and builds the API client against it through Service.QbdApi.</summary>
     internal sealed class CoreApi : IDisposable
     {
         public static readonly Guid ClientId = Guid.NewGuid(), ConnectorId = Guid.NewGuid();
-        private readonly string _oldUri, _oldSecret;
+        private static readonly object EnvLock = new object();
         public readonly TestHttpListener Listener;
         public readonly QuickBooksApiClient Client;
 
-        public CoreApi(Func<RecordedRequest, (int, string)> handler, ILogger logger = null)
+        public CoreApi(Func<RecordedRequest, (int, string)> handler)
         {
             Listener = new TestHttpListener(handler);
-            _oldUri = Environment.GetEnvironmentVariable("Service_QbdApi_BaseUri");
-            _oldSecret = Environment.GetEnvironmentVariable("Service_QbdApi_SharedSecret");
-            Environment.SetEnvironmentVariable("Service_QbdApi_BaseUri", Listener.BaseUri.ToString());
-            Environment.SetEnvironmentVariable("Service_QbdApi_SharedSecret", "s3cret");
-            Client = new QuickBooksApiClient(logger ?? new ListLogger(), new ServiceFactory(new ConfigurationProvider()),
-                new ManifestService(), new FixedIds(), new FixedIds());
+            // The factory reads the settings when the client is built, so they are restored
+            // straight after; the lock keeps parallel tests from building against each other's.
+            lock (EnvLock)
+            {
+                var oldUri = Environment.GetEnvironmentVariable("Service_QbdApi_BaseUri");
+                var oldSecret = Environment.GetEnvironmentVariable("Service_QbdApi_SharedSecret");
+                try
+                {
+                    Environment.SetEnvironmentVariable("Service_QbdApi_BaseUri", Listener.BaseUri.ToString());
+                    Environment.SetEnvironmentVariable("Service_QbdApi_SharedSecret", "s3cret");
+                    Client = new QuickBooksApiClient(new ListLogger(), new ServiceFactory(new ConfigurationProvider()),
+                        new ManifestService(), new FixedIds(), new FixedIds());
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("Service_QbdApi_BaseUri", oldUri);
+                    Environment.SetEnvironmentVariable("Service_QbdApi_SharedSecret", oldSecret);
+                }
+            }
         }
 
         public RecordedRequest Find(string method, string path) =>
@@ -49,12 +62,7 @@ namespace QuickbooksDesktopInstaller.Tests
             while (Listener.Requests.Count < count && DateTime.UtcNow < until) Thread.Sleep(20);
         }
 
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("Service_QbdApi_BaseUri", _oldUri);
-            Environment.SetEnvironmentVariable("Service_QbdApi_SharedSecret", _oldSecret);
-            Listener.Dispose();
-        }
+        public void Dispose() => Listener.Dispose();
 
         private sealed class FixedIds : IClientIdProvider, IConnectorIdProvider
         {
@@ -173,6 +181,184 @@ namespace QuickbooksDesktopInstaller.Tests
                 await api.Client.CancelActiveFetches(new Guid[0]);
                 Assert.Equal(14, api.Listener.Requests.Count);
             }
+        }
+    }
+}
+
+namespace QuickbooksDesktopInstaller.Tests
+{
+    /// <summary>File access in a temp folder; CurrentPath is that folder.</summary>
+    internal sealed class CoreTempPaths : IPathService, IDisposable
+    {
+        public readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "core-" + Guid.NewGuid())).FullName;
+        public string CurrentPath() => Root;
+        public string CurrentPath(string fileInPath) => Path.Combine(Root, fileInPath);
+        public string CurrentPath(params string[] combinePaths) => Path.Combine(new[] { Root }.Concat(combinePaths).ToArray());
+        public bool FileExists(string path) => File.Exists(path);
+        public string ReadAllText(string fileName) => File.ReadAllText(fileName);
+        public void WriteAllText(string fileName, string data) => File.WriteAllText(fileName, data);
+        public void Dispose() => Directory.Delete(Root, true);
+        public string CurrentAssembly() => throw new NotSupportedException();
+        public string CurrentLogsPath() => throw new NotSupportedException();
+        public string CurrentLogsPath(string fileInPath) => throw new NotSupportedException();
+        public void Delete(string filePath) => throw new NotSupportedException();
+        public void CreateDirectory(string path) => throw new NotSupportedException();
+        public void DeleteDirectory(string path, bool recursive) => throw new NotSupportedException();
+        public bool DirectoryExists(string path) => throw new NotSupportedException();
+        public IEnumerable<string> GetDirectoryContents(string path) => throw new NotSupportedException();
+        public IEnumerable<string> EnumerateFiles(string path, params string[] globPatterns) => throw new NotSupportedException();
+        public IEnumerable<string> EnumerateFiles(string path, IEnumerable<string> include = null, IEnumerable<string> exclude = null) => throw new NotSupportedException();
+        public string GetDorvaniaInstallFolder(Guid? clientId) => throw new NotSupportedException();
+        public long? GetFileSize(string filePath) => throw new NotSupportedException();
+        public string GetTempDirectory(Guid clientId) => throw new NotSupportedException();
+        public string GetTempFileName(Guid clientId) => throw new NotSupportedException();
+        public void Move(string sourceFileName, string destFileName, bool overwrite = false) => throw new NotSupportedException();
+        public void Copy(string sourceFileName, string destFileName, bool overwrite = false) => throw new NotSupportedException();
+        public Stream Open(string filePath, FileMode fileMode, FileAccess fileAccess, FileShare fileShare) => throw new NotSupportedException();
+        public string UniqueClientPathId() => throw new NotSupportedException();
+        public void WriteAllBytes(string fileName, byte[] data) => throw new NotSupportedException();
+    }
+
+    /// <summary>
+    /// The real SecureSettings with the blob header Windows' DPAPI puts on its output. Mono's
+    /// ProtectedData output lacks it, so the provider would take every stored value for plain text.
+    /// </summary>
+    internal sealed class CoreWindowsLikeSecureSettings : ISecureSettings
+    {
+        private const string Header = "AQAAANCMnd8BFdERjHoAwE";
+        private readonly SecureSettings _inner = new SecureSettings();
+        public string EncryptString(string input) => Header + _inner.EncryptString(input);
+        public string DecryptString(string encryptedData) => _inner.DecryptString(encryptedData.Substring(Header.Length));
+    }
+
+    public class CoreSettingsTests
+    {
+        private static readonly Guid Company = Guid.NewGuid();
+
+        private static CompanySettingsProvider Provider(CoreTempPaths paths, string json = "")
+        {
+            File.WriteAllText(paths.CurrentPath("settings.json"), json);
+            return new CompanySettingsProvider(paths, new ListLogger(), new CoreWindowsLikeSecureSettings());
+        }
+
+        private static (int, string) Details(RecordedRequest r) =>
+            (200, $"{{\"id\":\"{Company}\",\"name\":\"Books\",\"install\":true,\"clientDetails\":{{\"id\":\"{CoreApi.ClientId}\",\"name\":\"Acme\"}}}}");
+
+        [Fact]
+        public async Task NewCompanyIsStoredEncryptedByCompanyAndReadBack()
+        {
+            using (var paths = new CoreTempPaths())
+            using (var api = new CoreApi(Details))
+            {
+                var settings = Provider(paths);
+                await settings.UpdateSettingsWithNewCompany(CommandOptions.Parse(new[] { "/i", Company.ToString() }), api.Client);
+                settings.ValidateCompany(Company, paths.CurrentPath("company.qbw"), "US");
+
+                Assert.Equal(new[] { Company }, settings.GetCompanies());
+                Assert.Equal("Books", settings.GetSetting(Company, CompanySetting.CompanyName));
+                Assert.Equal("QuickBooks Connector", settings.GetSetting(Company, CompanySetting.ApplicationName));
+                Assert.Equal("US", settings.GetSavedRegion(Company));
+                Assert.Equal(CoreApi.ClientId, new ClientIdProvider(settings).GetClientId());
+                var file = File.ReadAllText(paths.CurrentPath("settings.json"));
+                Assert.Contains(Company.ToString(), file);
+                Assert.DoesNotContain("Books", file);
+            }
+        }
+
+        [Fact]
+        public async Task LegacyPlainValuesAreEncryptedOnReadAndMissingClientIdsFetched()
+        {
+            var other = Guid.NewGuid();
+            using (var paths = new CoreTempPaths())
+            using (var api = new CoreApi(Details))
+            {
+                var settings = Provider(paths, $"{{\"{other}\":{{}},\"{Company}\":{{\"Dorvania.CompanyName\":\"Books\"}}}}");
+                var clientIds = new ClientIdProvider(settings);
+                Assert.Null(clientIds.GetClientId());
+
+                Assert.Equal("Books", settings.GetSetting(Company, CompanySetting.CompanyName));
+                Assert.DoesNotContain("Books", File.ReadAllText(paths.CurrentPath("settings.json")));
+                Assert.Equal("Books", settings.GetSetting(Company, CompanySetting.CompanyName));
+
+                await settings.EnsureClientIdsPresent(api.Client);
+                Assert.Equal(CoreApi.ClientId, clientIds.GetClientId());
+                Assert.True(settings.IsMultiCompanySetup());
+            }
+        }
+
+        [Fact]
+        public void IncompleteCompanyIsOneWhoseDataFileIsMissing()
+        {
+            var other = Guid.NewGuid();
+            using (var paths = new CoreTempPaths())
+            {
+                var settings = Provider(paths);
+                File.WriteAllText(paths.CurrentPath("a.qbw"), "");
+                settings.ValidateCompany(Company, paths.CurrentPath("a.qbw"), "UK");
+                Assert.False(settings.TryGetFirstIncompleteCompany(out _));
+
+                settings.ValidateCompany(other, paths.CurrentPath("gone.qbw"), "UK");
+                Assert.True(settings.TryGetFirstIncompleteCompany(out var incomplete));
+                Assert.Equal(other, incomplete);
+                Assert.Equal("", settings.GetSetting(other, CompanySetting.DataFileLocation));
+
+                settings.RemoveSettingsByCompanyId(other);
+                Assert.Equal(new[] { Company }, settings.GetCompanies());
+            }
+        }
+
+        [Theory]
+        [InlineData("UK", "UK")]
+        [InlineData("US", "US")]
+        [InlineData("CA", "CA")]
+        [InlineData("us", null)]
+        [InlineData("FR", null)]
+        [InlineData("%region%", null)]
+        public void SavedRegionIsOneOfTheSupportedRegions(string stored, string? expected)
+        {
+            using (var paths = new CoreTempPaths())
+            {
+                var settings = Provider(paths);
+                settings.ValidateCompany(Company, "", stored);
+                Assert.Equal(expected, settings.GetSavedRegion(Company));
+            }
+        }
+
+        [Fact]
+        public void SecureSettingsRoundTripsThroughProtectedData()
+        {
+            var secure = new SecureSettings();
+            var encrypted = secure.EncryptString("C:\\Books\\company.qbw");
+            Assert.NotEqual("C:\\Books\\company.qbw", encrypted);
+            Assert.Equal("C:\\Books\\company.qbw", secure.DecryptString(encrypted));
+        }
+    }
+
+    public class CoreSmallPartsTests
+    {
+        [Fact]
+        public void LogPathIsBesideTheConnectorFolder()
+        {
+            using (var paths = new CoreTempPaths())
+            {
+                Assert.Equal(Path.GetDirectoryName(paths.Root) + @"\quickbooksdesktopconnector.log", new LogPathProvider(paths).Path);
+            }
+        }
+
+        [Theory]
+        [InlineData(true, true, true, true)]
+        [InlineData(false, true, true, false)]
+        [InlineData(true, false, true, false)]
+        [InlineData(true, true, false, false)]
+        public void CompanyDetailsAreValidWithIdsAndAClientName(bool hasId, bool hasClientId, bool hasClientName, bool valid)
+        {
+            var details = new CompanyDetails
+            {
+                Id = hasId ? Guid.NewGuid() : Guid.Empty,
+                ClientDetails = new ClientDetails { Id = hasClientId ? Guid.NewGuid() : Guid.Empty, Name = hasClientName ? "Acme" : "" }
+            };
+            Assert.Equal(valid, details.IsValid());
+            Assert.False(new CompanyDetails { Id = Guid.NewGuid() }.IsValid());
         }
     }
 }
