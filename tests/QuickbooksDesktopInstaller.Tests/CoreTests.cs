@@ -29,7 +29,7 @@ namespace QuickbooksDesktopInstaller.Tests
         public readonly TestHttpListener Listener;
         public readonly QuickBooksApiClient Client;
 
-        public CoreApi(Func<RecordedRequest, (int, string)> handler)
+        public CoreApi(Func<RecordedRequest, (int, string)> handler, IClientIdProvider clientIds = null)
         {
             Listener = new TestHttpListener(handler);
             // The factory reads the settings when the client is built, so they are restored
@@ -43,7 +43,7 @@ namespace QuickbooksDesktopInstaller.Tests
                     Environment.SetEnvironmentVariable("Service_QbdApi_BaseUri", Listener.BaseUri.ToString());
                     Environment.SetEnvironmentVariable("Service_QbdApi_SharedSecret", "s3cret");
                     Client = new QuickBooksApiClient(new ListLogger(), new ServiceFactory(new ConfigurationProvider()),
-                        new ManifestService(), new FixedIds(), new FixedIds());
+                        new ManifestService(), clientIds ?? new FixedIds(), new FixedIds());
                 }
                 finally
                 {
@@ -145,6 +145,27 @@ namespace QuickbooksDesktopInstaller.Tests
                     Assert.Equal(typeof(ManifestService).Assembly.GetName().Version.ToString(), r.Headers["X-QuickbooksConnector-Version"]);
                     Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("s3cret")), r.Headers["Authorization"]);
                 }
+            }
+        }
+
+        private sealed class LateClientId : IClientIdProvider
+        {
+            public Guid? Id;
+            public Guid? GetClientId() => Id;
+        }
+
+        [Fact]
+        public async Task ClientIdHeaderIsAddedOnceTheIdIsKnownBeforeTheUpdateCall()
+        {
+            var clientIds = new LateClientId();
+            using (var api = new CoreApi(Answer, clientIds))
+            {
+                await api.Client.GetCompanyDetailsAsync(Company);
+                clientIds.Id = CoreApi.ClientId;
+                await api.Client.GetUpdateUrlAsync();
+
+                Assert.False(api.Find("GET", $"/company/{Company}").Headers.ContainsKey("x-dorvania-client-id"));
+                Assert.Equal(CoreApi.ClientId.ToString(), api.Find("GET", "/connector/update-package-uri").Headers["x-dorvania-client-id"]);
             }
         }
 
@@ -346,19 +367,20 @@ namespace QuickbooksDesktopInstaller.Tests
         }
 
         [Theory]
-        [InlineData(true, true, true, true)]
-        [InlineData(false, true, true, false)]
-        [InlineData(true, false, true, false)]
-        [InlineData(true, true, false, false)]
-        public void CompanyDetailsAreValidWithIdsAndAClientName(bool hasId, bool hasClientId, bool hasClientName, bool valid)
+        [InlineData(true, true, "Acme", true)]
+        [InlineData(false, true, "Acme", false)]
+        [InlineData(true, false, "Acme", false)]
+        [InlineData(true, true, "", false)]
+        [InlineData(true, true, null, false)]
+        public void CompanyDetailsAreValidWithIdsAndAClientName(bool hasId, bool hasClientId, string? clientName, bool valid)
         {
             var details = new CompanyDetails
             {
                 Id = hasId ? Guid.NewGuid() : Guid.Empty,
-                ClientDetails = new ClientDetails { Id = hasClientId ? Guid.NewGuid() : Guid.Empty, Name = hasClientName ? "Acme" : "" }
+                // A null name stands for no client details at all.
+                ClientDetails = clientName == null ? null : new ClientDetails { Id = hasClientId ? Guid.NewGuid() : Guid.Empty, Name = clientName }
             };
             Assert.Equal(valid, details.IsValid());
-            Assert.False(new CompanyDetails { Id = Guid.NewGuid() }.IsValid());
         }
     }
 }
