@@ -1,6 +1,6 @@
 // Stand-in for the Utf8Json package (no registry here serves it): only the members this project
 // calls, handing the work on to Newtonsoft.Json with the same rules: camelCase names, null members
-// left out, private members included.
+// left out, private members included, enums written by name (or EnumMember value).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,6 +39,7 @@ namespace Utf8Json.Resolvers
             Settings = new JsonSerializerSettings
             {
                 NullValueHandling = NullValueHandling.Ignore,
+                Converters = { new Newtonsoft.Json.Converters.StringEnumConverter() },
                 ContractResolver = new AllowPrivateContractResolver { NamingStrategy = new CamelCaseNamingStrategy() }
             };
         }
