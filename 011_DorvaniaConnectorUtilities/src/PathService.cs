@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
+using System.Reflection;
 using System.Linq;
 using Dorvania.Connector.Settings;
 using Microsoft.Extensions.FileSystemGlobbing;
@@ -24,8 +25,9 @@ namespace Dorvania.Connector.Utilities
         {
             _connectorTypeInfo = connectorTypeInfo;
             // Both paths are resolved once per instance on first use; the executable path is the
+            // program's entry assembly (under Mono the main module is the mono binary), else the
             // main module of the current process, not the location of this assembly.
-            _exePathLazy = new Lazy<string>(() => Process.GetCurrentProcess().MainModule.FileName);
+            _exePathLazy = new Lazy<string>(() => Assembly.GetEntryAssembly()?.Location ?? Process.GetCurrentProcess().MainModule.FileName);
             _basePath = new Lazy<string>(() => Path.GetDirectoryName(_exePathLazy.Value));
         }
 

@@ -37,6 +37,19 @@ namespace Dorvania.Connector.Utilities.Wpf
 			}
 		}
 		
+		public void Remove(T handler)
+		{
+			lock (_mutex)
+			{
+				// Removes the last subscription of the handler, as removing from a multicast delegate does.
+				var index = _handlers.FindLastIndex(x => x.handler == handler);
+				if (index >= 0)
+				{
+					_handlers.RemoveAt(index);
+				}
+			}
+		}
+
 		public void Invoke(System.Action<T> action)
 		{
 			// The 0 is an unused argument, so this overload can reuse the generic path.

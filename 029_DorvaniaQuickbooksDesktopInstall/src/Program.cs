@@ -99,7 +99,7 @@ namespace Dorvania.QuickbooksDesktop.Installer
                 {
                     // Drops the first four characters, so "QBD-<guid>" parses. The prefix check is
                     // Contains, not StartsWith.
-                    fileName = fileName[4..];
+                    fileName = fileName.Substring(4);
                 }
 
                 if (Guid.TryParse(fileName, out var clientId))

@@ -31,7 +31,7 @@ namespace Dorvania.Connector.Installer.Builder
             , Func<IInstallerConfigBuilder, IInstallerConfigBuilder> configuration
         )
             where TInfo : class, IInstallerPlatformInfo
-            => builder.UseCommonInstaller<TInfo>(connectorType, c => configuration(c.ConfigureServices(svcs =>
+            => builder.UseCommonInstaller<TInfo>(connectorType, configuration).ConfigureServices(svcs =>
                 {
                     // Singletons, so the view and the dispatcher share one view model and one
                     // dialog service for the process lifetime.
@@ -40,6 +40,6 @@ namespace Dorvania.Connector.Installer.Builder
                     // Registering the dispatcher as a hosted service is what starts the UI when
                     // the host runs.
                     svcs.AddHostedService<GuiDispatcher>();
-                })));
+                });
     }
 }

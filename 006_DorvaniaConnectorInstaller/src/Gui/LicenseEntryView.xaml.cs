@@ -6,6 +6,21 @@ namespace Dorvania.Connector.Installer.Gui
     {
         public LicenseEntryView()
         {
+            // The view model asks to close the window through its WindowShouldClose flag.
+            DataContextChanged += (_, e) =>
+            {
+                if (e.NewValue is LicenseEntryViewModel viewModel)
+                {
+                    viewModel.PropertyChanged += (__, args) =>
+                    {
+                        if (args.PropertyName == nameof(LicenseEntryViewModel.WindowShouldClose) && viewModel.WindowShouldClose)
+                        {
+                            Close();
+                        }
+                    };
+                }
+            };
+
             // Generated from the XAML; it builds the visual tree and its bindings.
             InitializeComponent();
         }

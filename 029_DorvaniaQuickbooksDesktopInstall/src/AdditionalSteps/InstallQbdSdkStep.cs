@@ -86,7 +86,7 @@ namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
             }
 
             var logFile =
-                Path.Combine(_pathService.GetDorvaniaInstallFolder(), InstallerLogFile);
+                Path.Combine(_pathService.GetDorvaniaInstallFolder(null), InstallerLogFile);
 
             var installDirectoryPath = context.InstallDirectoryPath;
             // The MSI is expected in the install directory, so that directory must be known by
