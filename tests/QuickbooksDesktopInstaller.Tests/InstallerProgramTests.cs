@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dorvania.Connector.Installer;
+using Dorvania.Connector.Installer.Builder;
+using Dorvania.Connector.Installer.InstallerSteps;
+using Dorvania.QuickbooksDesktop.Installer;
+using Dorvania.QuickbooksDesktop.Installer.AdditionalSteps;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using Xunit;
+
+namespace QuickbooksDesktopInstaller.Tests
+{
+    [Collection(LoggingQbdApiEnvironment.Name)]
+    public class InstallerProgramTests
+    {
+        [Theory]
+        [InlineData("install", typeof(ValidateLicenseStep), "GuiDispatcher")]
+        [InlineData("update", typeof(PopulateClientDetailsStep), "UpdateRunnerService")]
+        public void HostOfEachVerbResolvesTheConfiguredSequenceInOrder(string verb, Type firstStep, string runner)
+        {
+            using var env = new QbdApiEnvironment(new Uri("http://127.0.0.1:9/"));
+            IServiceCollection services = null!;
+            using var host = Program.ConfigureHostBuilder(InstallerArgs.Parse(new[] { verb, Guid.NewGuid().ToString() }), new HostBuilder())
+                .ConfigureServices(s => services = s).Build();
+
+            var steps = host.Services.GetRequiredService<IInstallerConfig>().InstallSteps.ToList();
+
+            Assert.Equal(firstStep, steps[0]);
+            Assert.Equal(steps.IndexOf(typeof(ExtractUpdatePackageStep)) + 1, steps.IndexOf(typeof(ValidateDotNetFrameworkMinimumVersionStep)));
+            Assert.Equal(steps.IndexOf(typeof(ValidateDotNetFrameworkMinimumVersionStep)) + 1, steps.IndexOf(typeof(InstallQbdSdkStep)));
+            Assert.Equal(steps.IndexOf(typeof(MigrateExistingSettingsStep)) - 1, steps.IndexOf(typeof(MigrateOldRegKeyStep)));
+            Assert.NotNull(host.Services.GetRequiredService<IInstallSequence>());
+            // Registered only: WPF, which GuiDispatcher runs, does not load under Mono.
+            Assert.Contains(services, d => d.ServiceType == typeof(IHostedService) && d.ImplementationType?.Name == runner);
+        }
+
+        [Fact]
+        public void ArgumentsArePositionalOrNamed()
+        {
+            var client = Guid.NewGuid();
+            var connector = Guid.NewGuid();
+
+            var positional = InstallerArgs.Parse(new[] { "UPDATE", client.ToString(), connector.ToString() });
+            var named = InstallerArgs.Parse(new[] { "--connector", connector.ToString(), "--client", client.ToString() });
+
+            Assert.Equal((InstallerVerb.Update, client, connector), (positional.Verb, positional.ClientId, positional.ConnectorId));
+            Assert.Equal((InstallerVerb.Install, client, connector), (named.Verb, named.ClientId, named.ConnectorId));
+        }
+
+        [Theory]
+        [InlineData(typeof(InvalidOperationException), "Unrecognised argument given to installer: 'upgrade'. Expected 'update' or 'install'.", "upgrade")]
+        [InlineData(typeof(InvalidOperationException), "Unrecognised named argument: '--company'", "install", "--company", "x")]
+        [InlineData(typeof(FormatException), null, "update", "--client", "not-a-guid")]
+        [InlineData(typeof(InvalidOperationException), "Unrecognised positional argument: 'extra'", "update", "00000000-0000-0000-0000-000000000001", "00000000-0000-0000-0000-000000000002", "extra")]
+        public void BadArgumentsStopBeforeAnyStep(Type exceptionType, string? message, params string[] args)
+        {
+            var ex = Assert.Throws(exceptionType, () => InstallerArgs.Parse(args));
+
+            if (message != null)
+            {
+                Assert.Equal(message, ex.Message);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Points the "QbdApi" client at a local server for the life of the object.
+    /// </summary>
+    internal sealed class QbdApiEnvironment : IDisposable
+    {
+        private readonly Dictionary<string, string?> _old = new Dictionary<string, string?>();
+
+        public QbdApiEnvironment(Uri baseUri, string secret = "s3cret")
+        {
+            Set("Service_QbdApi_BaseUri", baseUri.ToString());
+            Set("Service_QbdApi_SharedSecret", secret);
+        }
+
+        private void Set(string name, string value)
+        {
+            _old[name] = Environment.GetEnvironmentVariable(name);
+            Environment.SetEnvironmentVariable(name, value);
+        }
+
+        public void Dispose()
+        {
+            foreach (var pair in _old)
+            {
+                Environment.SetEnvironmentVariable(pair.Key, pair.Value);
+            }
+        }
+    }
+}
