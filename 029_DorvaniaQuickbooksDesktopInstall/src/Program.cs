@@ -75,6 +75,7 @@ namespace Dorvania.QuickbooksDesktop.Installer
                 .AddFilesToDeleteAfterMigration(GlobsToDelete)
                 .WithInstallConnectorArguments(c => $"/s /i {c.CompanyId}")
                 .WithUpdateConnectorArguments(c => $"/u")
+                .WithConnectorFileName("QuickbooksDesktopConnector.exe")
                 .WithPlatformBranding(
                     WpfUtilities.GetPackUri("Resources/qb_logo_dark.png"),
                     DorvaniaBranding.DorvaniaLogoAbstractOnWhite_ico)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Dorvania.Connector.Installer;
 using Dorvania.Connector.Installer.Builder;
@@ -8,6 +9,7 @@ using Dorvania.QuickbooksDesktop.Installer;
 using Dorvania.QuickbooksDesktop.Installer.AdditionalSteps;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using QuickbooksDesktopInstaller.Tests.Support;
 using Xunit;
 
 namespace QuickbooksDesktopInstaller.Tests
@@ -47,6 +49,23 @@ namespace QuickbooksDesktopInstaller.Tests
 
             Assert.Equal((InstallerVerb.Update, client, connector), (positional.Verb, positional.ClientId, positional.ConnectorId));
             Assert.Equal((InstallerVerb.Install, client, connector), (named.Verb, named.ClientId, named.ConnectorId));
+        }
+
+        [Fact]
+        public void UpdateTakesTheClientIdFromTheInstallersOwnPath()
+        {
+            var clientId = Guid.NewGuid();
+            using var backend = new TestHttpListener(_ => (404, ""));
+            using var run = new ProgramRun("QBD-" + clientId);
+
+            var (exitCode, output) = run.Run(new Dictionary<string, string>
+            {
+                ["Service_QbdApi_BaseUri"] = backend.BaseUri.ToString(),
+                ["Service_QbdApi_SharedSecret"] = "s3cret"
+            }, "update");
+
+            Assert.True(backend.Requests.Any(r => r.Method == "GET" && r.PathAndQuery == $"/clients/{clientId}"), output);
+            Assert.False(Directory.Exists(run.InstallFolder(clientId)), output);
         }
 
         [Theory]

@@ -35,8 +35,8 @@ namespace Dorvania.Connector.Installer.InstallerSteps
             ThrowHelpers.ThrowIfArgumentNullOrWhitespace(context.InstallDirectoryPath, nameof(InstallContext.InstallDirectoryPath));
 
             var basePath = context.InstallDirectoryPath;
-            var iconUrl = context.Company?.ClientDetails.IconUrl;
-            var logoUrl = context.Company?.ClientDetails.LogoUrl;
+            var iconUrl = context.Client?.IconUrl;
+            var logoUrl = context.Client?.LogoUrl;
 
             if (iconUrl != null && _options.ClientIconFilePath != null)
             {

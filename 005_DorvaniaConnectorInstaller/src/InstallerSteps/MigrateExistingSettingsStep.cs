@@ -46,7 +46,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
             ThrowHelpers.ThrowIfArgumentNull(ref installDirectoryPath, nameof(InstallContext.InstallDirectoryPath));
 
             var destDir = context.InstallDirectoryPath;
-            var sourceDir = System.IO.Path.GetDirectoryName(_registry.GetStartupValue(context.ClientId.Value));
+            var sourceDir = _registry.TryGetConnectorLocationFromRegistry(context.ClientId.Value, out var oldConnectorPath) ? System.IO.Path.GetDirectoryName(oldConnectorPath) : null;
 
             if (sourceDir == destDir)
             {
