@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using Dorvania.Connector.Utilities;
+using Dorvania.Connector.Utilities.ProgressReporting;
 using Dorvania.Connector.Installer;
 using Dorvania.Connector.Installer.Builder;
 using Dorvania.Connector.Installer.InstallerSteps;
@@ -39,6 +42,31 @@ namespace QuickbooksDesktopInstaller.Tests
         }
 
         [Fact]
+        public async Task InstallStopsAtTheRefusedLicenceAndInstallsNothing()
+        {
+            var companyId = Guid.NewGuid();
+            using var run = new ProgramRun();
+            using var backend = new BackendStandIn(run.Root, Guid.NewGuid());
+            using var env = new QbdApiEnvironment(backend.BaseUri, BackendStandIn.Secret);
+            using var host = Program.ConfigureHostBuilder(InstallerArgs.Parse(new[] { "install" }), new HostBuilder()).Build();
+            var tracker = host.Services.GetRequiredService<IProgressTrackerFactory>().Create();
+            var statuses = new List<string>();
+            (string Title, string Message, Exception Exception)? error = null;
+            tracker.ProgressChanged += (_, e) =>
+            {
+                statuses.Add(e!.Status);
+                error ??= e.Error;
+            };
+
+            await host.Services.GetRequiredService<IInstallSequence>().ExecuteInstall(companyId, tracker, new NullDialogService());
+
+            Assert.Equal("Failed to validate license key", error?.Title);
+            Assert.Contains(backend.Requests, r => r.Contains($"GET /company/{companyId} -> 404"));
+            Assert.DoesNotContain(backend.Requests, r => r.Contains("GET /connector/update-package-uri"));
+            Assert.DoesNotContain("Creating install directory...", statuses);
+        }
+
+        [Fact]
         public void ArgumentsArePositionalOrNamed()
         {
             var client = Guid.NewGuid();
@@ -58,7 +86,7 @@ namespace QuickbooksDesktopInstaller.Tests
             using var backend = new TestHttpListener(_ => (404, ""));
             using var run = new ProgramRun("QBD-" + clientId);
 
-            var (exitCode, output) = run.Run(new Dictionary<string, string>
+            var output = run.Run(new Dictionary<string, string>
             {
                 ["Service_QbdApi_BaseUri"] = backend.BaseUri.ToString(),
                 ["Service_QbdApi_SharedSecret"] = "s3cret"

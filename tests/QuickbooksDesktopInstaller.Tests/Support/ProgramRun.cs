@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 namespace QuickbooksDesktopInstaller.Tests.Support
 {
@@ -18,15 +19,18 @@ namespace QuickbooksDesktopInstaller.Tests.Support
             ProgramFolder = Path.Combine(Root, programFolderName);
             Directory.CreateDirectory(Home);
             Directory.CreateDirectory(ProgramFolder);
-            // The program's own build output (tests/X/bin/Debug/net48 -> 029_…/bin/Debug/net48).
-            var testBin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-            var repository = testBin.Parent!.Parent!.Parent!.Parent!.Parent!.FullName;
-            var built = Path.Combine(Directory.GetDirectories(repository, "029_*")[0], "bin", testBin.Parent.Name, testBin.Name);
+            // The program's own build output, beside the tests' (029_…/bin/Debug/net48).
+            var built = Path.Combine(Directory.GetDirectories(Repository, "029_*")[0], "bin", TestBin.Parent!.Name, TestBin.Name);
             foreach (var file in Directory.GetFiles(built))
             {
                 File.Copy(file, Path.Combine(ProgramFolder, Path.GetFileName(file)));
             }
         }
+
+        private static readonly DirectoryInfo TestBin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+
+        /// <summary>The repository root, from the test's build output (tests/X/bin/Debug/net48).</summary>
+        public static readonly string Repository = TestBin.Parent!.Parent!.Parent!.Parent!.Parent!.FullName;
 
         public string Root { get; }
 
@@ -36,16 +40,19 @@ namespace QuickbooksDesktopInstaller.Tests.Support
 
         public string InstallFolder(Guid clientId) => Path.Combine(Home, ".local", "share", "dorvania", clientId.ToString(), "quickbooksdesktop");
 
-        public (int ExitCode, string Output) Run(IDictionary<string, string> environment, params string[] args)
+        /// <summary>
+        /// Runs the program and returns its log. Output is not redirected: the connector it starts
+        /// would hold the pipe open.
+        /// </summary>
+        public string Run(IDictionary<string, string> environment, params string[] args)
         {
             var start = new ProcessStartInfo("mono", "QuickbooksDesktopInstaller.exe " + string.Join(" ", args))
             {
                 WorkingDirectory = ProgramFolder,
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
+                UseShellExecute = false
             };
             start.EnvironmentVariables["HOME"] = Home;
+            start.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(Root, "tmp")).FullName;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             foreach (var pair in environment)
             {
@@ -53,14 +60,13 @@ namespace QuickbooksDesktopInstaller.Tests.Support
             }
 
             using var process = Process.Start(start)!;
-            var error = process.StandardError.ReadToEndAsync();
-            var output = process.StandardOutput.ReadToEnd();
             if (!process.WaitForExit(120_000))
             {
                 process.Kill();
             }
 
-            return (process.ExitCode, output + error.Result);
+            // The log starts beside the program and is moved to the install folder by the update.
+            return string.Join("\n", Directory.GetFiles(Root, "QuickbooksDesktopInstaller.log", SearchOption.AllDirectories).Select(File.ReadAllText));
         }
 
         public void Dispose()
