@@ -15,7 +15,8 @@ namespace Dorvania.Connector.Installer.Gui
                     {
                         if (args.PropertyName == nameof(LicenseEntryViewModel.WindowShouldClose) && viewModel.WindowShouldClose)
                         {
-                            Close();
+                            // The flag may be set from the install's worker thread.
+                            Dispatcher.BeginInvoke(new System.Action(Close));
                         }
                     };
                 }
