@@ -36,19 +36,10 @@ namespace QuickbooksDesktopInstaller.Tests
             // straight after; the lock keeps parallel tests from building against each other's.
             lock (EnvLock)
             {
-                var oldUri = Environment.GetEnvironmentVariable("Service_QbdApi_BaseUri");
-                var oldSecret = Environment.GetEnvironmentVariable("Service_QbdApi_SharedSecret");
-                try
+                using (new QbdApiEnvironment(Listener.BaseUri))
                 {
-                    Environment.SetEnvironmentVariable("Service_QbdApi_BaseUri", Listener.BaseUri.ToString());
-                    Environment.SetEnvironmentVariable("Service_QbdApi_SharedSecret", "s3cret");
                     Client = new QuickBooksApiClient(new ListLogger(), new ServiceFactory(new ConfigurationProvider()),
                         new ManifestService(), clientIds ?? new FixedIds(), new FixedIds());
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("Service_QbdApi_BaseUri", oldUri);
-                    Environment.SetEnvironmentVariable("Service_QbdApi_SharedSecret", oldSecret);
                 }
             }
         }

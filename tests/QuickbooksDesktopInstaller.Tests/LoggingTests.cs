@@ -41,19 +41,9 @@ namespace QuickbooksDesktopInstaller.Tests
         /// </summary>
         public static T WithQbdApi<T>(Uri baseUri, Func<IServiceFactory, T> build)
         {
-            const string uriKey = "Service_QbdApi_BaseUri", secretKey = "Service_QbdApi_SharedSecret";
-            var oldUri = Environment.GetEnvironmentVariable(uriKey);
-            var oldSecret = Environment.GetEnvironmentVariable(secretKey);
-            try
+            using (new QbdApiEnvironment(baseUri, "test-secret"))
             {
-                Environment.SetEnvironmentVariable(uriKey, baseUri.ToString());
-                Environment.SetEnvironmentVariable(secretKey, "test-secret");
                 return build(new ServiceFactory(new ConfigurationProvider()));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable(uriKey, oldUri);
-                Environment.SetEnvironmentVariable(secretKey, oldSecret);
             }
         }
     }
