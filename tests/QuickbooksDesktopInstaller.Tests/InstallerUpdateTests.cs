@@ -37,6 +37,11 @@ namespace QuickbooksDesktopInstaller.Tests
             Assert.Contains($"Dorvaniaquickbooksdesktop_{_clientId}", runKey);
             Assert.Contains(Path.Combine(installFolder, "QuickbooksDesktopConnector.exe"), runKey);
             Assert.Contains(backend.Requests, r => r.Contains("POST /log"));
+            var log = File.ReadAllText(Path.Combine(installFolder, "Logs", $"{Guid.Empty:D}.log"));
+            Assert.Contains("Process started with arguments", log);
+            Assert.Contains("Update sequence exited.", log);
+            Assert.Equal("ICON", File.ReadAllText(Path.Combine(installFolder, "client_icon")));
+            Assert.Equal("LOGO", File.ReadAllText(Path.Combine(installFolder, "client_logo")));
             Assert.Empty(Directory.GetDirectories(installFolder, "_backup_*"));
             Assert.False(Directory.Exists(Path.Combine(run.Root, "tmp", "dorvania", _clientId.ToString(), "quickbooksdesktop", "update")));
         }

@@ -66,7 +66,7 @@ namespace QuickbooksDesktopInstaller.Tests.Support
             }
 
             // The log starts beside the program and is moved to the install folder by the update.
-            return string.Join("\n", Directory.GetFiles(Root, "QuickbooksDesktopInstaller.log", SearchOption.AllDirectories).Select(File.ReadAllText));
+            return string.Join("\n", Directory.GetFiles(Root, $"{Guid.Empty:D}.log", SearchOption.AllDirectories).Select(File.ReadAllText));
         }
 
         public void Dispose()
