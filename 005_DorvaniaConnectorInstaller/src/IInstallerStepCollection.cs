@@ -9,19 +9,5 @@ namespace Dorvania.Connector.Installer
     public interface IInstallerStepCollection : IEnumerable<Type>
     {
         int Count { get; }
-
-        void Add<T>() where T : IInstallerStep;
-
-        void Add(Type stepType);
-
-        void AddAfter<TExisting, TNew>() where TExisting : IInstallerStep where TNew : IInstallerStep;
-
-        void AddBefore<TExisting, TNew>() where TExisting : IInstallerStep where TNew : IInstallerStep;
-
-        void Remove<TExisting>() where TExisting : IInstallerStep;
-
-        void Replace<TExisting, TNew>() where TExisting : IInstallerStep where TNew : IInstallerStep;
-
-        void Clear();
     }
 }

@@ -14,6 +14,5 @@ namespace Dorvania.Connector.Installer
         /// progress.
         /// </summary>
         Task ExecuteAsync(InstallContext context, IProgressTracker stepProgress);
-
     }
 }

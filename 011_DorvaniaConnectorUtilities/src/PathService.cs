@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
-using System.Reflection;
 using System.Linq;
+using System.Reflection;
 using Dorvania.Connector.Settings;
 using Microsoft.Extensions.FileSystemGlobbing;
 

@@ -14,8 +14,7 @@ namespace Dorvania.Connector.Utilities
     {
         public enum ShutdownType
         {
-            ForceShutdown = 0x1,
-            ShutdownOnlyRegistered = 0x10
+            ForceShutdown = 0x1
         }
 
         private readonly uint _handle;

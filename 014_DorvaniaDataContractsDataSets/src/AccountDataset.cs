@@ -142,7 +142,7 @@ namespace Dorvania.DataContracts.Datasets
         public List<ValidDatatypeLinks> ValidDatatypeLinks { get; set; } = new List<ValidDatatypeLinks>();
 
         /// <summary>
-        /// True when the record carries only its Id, marked Archived with an Undefined type and
+        /// True when the record carries only its Id, marked Archived with an Unknown type and
         /// every optional field null. This is a tombstone meaning the account was deleted at
         /// source. Name, IsBankAccount and ValidDatatypeLinks are not checked, so they may still
         /// hold values. Adding a new nullable field means deciding whether it belongs in this test.

@@ -129,7 +129,7 @@ namespace Dorvania.DataContracts.Datasets
 
         /// <summary>
         /// True for a tombstone that carries only Id, with every other scalar at its default. Date
-        /// is default(DateTime), Status is Undefined, and CurrencyRate and TotalAmount are 0.
+        /// is default(DateTime), Status is Unknown, and CurrencyRate and TotalAmount are 0.
         /// Lines, ModifiedDate and SourceModifiedDate are not checked.
         /// </summary>
         public bool IsSparseDeleted()

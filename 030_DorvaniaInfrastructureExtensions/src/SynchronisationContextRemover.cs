@@ -5,8 +5,8 @@ using System.Threading;
 namespace Dorvania.Infrastructure.Extensions
 {
     /// <summary>
-    /// Awaiting an instance continues the method on the thread pool, without the current
-    /// synchronisation context.
+    /// Awaiting an instance continues the method on the current thread with no synchronisation
+    /// context set, so later awaits in the method do not post back to the original context.
     /// </summary>
     public readonly struct SynchronisationContextRemover : INotifyCompletion
     {

@@ -26,11 +26,9 @@ namespace CorrelatorSharp
 
         public string Name { get; }
 
-        public static ActivityScope New(string name) => New(name, Guid.NewGuid().ToString());
-
-        public static ActivityScope New(string name, string id)
+        public static ActivityScope New(string name)
         {
-            var scope = new ActivityScope(name, id, CurrentScope.Value);
+            var scope = new ActivityScope(name, Guid.NewGuid().ToString(), CurrentScope.Value);
             CurrentScope.Value = scope;
             return scope;
         }
