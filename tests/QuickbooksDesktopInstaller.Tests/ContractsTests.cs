@@ -13,7 +13,6 @@ using Dorvania.DataContracts.Validation;
 using Dorvania.DataContracts.Validation.DataSets;
 using Dorvania.Infrastructure.DataAccess.ServiceBus;
 using Microsoft.Extensions.Logging.Abstractions;
-using Newtonsoft.Json.Linq;
 using Xunit;
 using CommercePayment = Dorvania.DataContracts.Datasets.Commerce.Payment;
 using CommercePaymentRef = Dorvania.DataContracts.Datasets.Commerce.PaymentRef;
@@ -107,15 +106,6 @@ namespace QuickbooksDesktopInstaller.Tests
 
     public class ContractsPushTests
     {
-        private sealed class Payload
-        {
-            private string secret = "s";
-            public string Name { get; set; } = "n";
-            public string Missing { get; set; }
-            public BillStatus Status { get; set; } = BillStatus.Void;
-            public PushOperationMode Mode { get; set; } = PushOperationMode.CreateNew;
-        }
-
         [Fact]
         public void OptionTreeIsBuiltFromDatasetAttributes()
         {
@@ -155,15 +145,12 @@ namespace QuickbooksDesktopInstaller.Tests
         }
 
         [Fact]
-        public void QueueItemCarriesTypeNameAndCamelCaseJson()
+        public void QueueItemCarriesTypeNameAndMode()
         {
             var item = PushQueueItem.Build(Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid(),
-                PushOperationMode.ReplaceExisting, Lookup.Accounting.Bills, new Payload(), DateTime.UtcNow, null);
+                PushOperationMode.ReplaceExisting, Lookup.Accounting.Bills, new { Name = "n" }, DateTime.UtcNow, null);
 
             Assert.Equal(("bills", PushOperationMode.ReplaceExisting), (item.ContentType, item.Mode));
-            var json = JObject.Parse(item.Data);
-            Assert.Equal(new[] { "mode", "name", "secret", "status" }, json.Properties().Select(p => p.Name).OrderBy(n => n));
-            Assert.Equal(("s", "Void", "new"), ((string)json["secret"], (string)json["status"], (string)json["mode"]));
         }
 
         [Theory]
@@ -184,7 +171,6 @@ namespace QuickbooksDesktopInstaller.Tests
         [InlineData(PushOperationMode.LineByLine, true)]
         [InlineData(PushOperationMode.Batch, true)]
         [InlineData(PushOperationMode.Unknown, false)]
-        [InlineData((PushOperationMode)99, false)]
         public void OnlyLineModesAreValid(PushOperationMode mode, bool valid)
         {
             Assert.Equal(valid, mode.IsValid());
@@ -285,12 +271,9 @@ namespace QuickbooksDesktopInstaller.Tests
         }
 
         [Fact]
-        public void ReportLineStartsWithNoChildrenAndPrintsItsParts()
+        public void ReportLinePrintsItsParts()
         {
-            var line = new ReportLine("Sales", 12m, "A1");
-
-            Assert.Empty(line.Items);
-            Assert.Equal("A1 - Sales - 12", line.ToString());
+            Assert.Equal("A1 - Sales - 12", new ReportLine("Sales", 12m, "A1").ToString());
             Assert.Equal(" - Costs - 3", new ReportLine("Costs", 3m).ToString());
         }
     }

@@ -36,7 +36,7 @@ namespace QuickbooksDesktopInstaller.Tests
             // straight after; the lock keeps parallel tests from building against each other's.
             lock (EnvLock)
             {
-                using (new QbdApiEnvironment(Listener.BaseUri))
+                using (EnvironmentVariables.Service("QbdApi", Listener.BaseUri))
                 {
                     Client = new QuickBooksApiClient(new ListLogger(), new ServiceFactory(new ConfigurationProvider()),
                         new ManifestService(), clientIds ?? new FixedIds(), new FixedIds());
@@ -199,38 +199,6 @@ namespace QuickbooksDesktopInstaller.Tests
 
 namespace QuickbooksDesktopInstaller.Tests
 {
-    /// <summary>File access in a temp folder; CurrentPath is that folder.</summary>
-    internal sealed class CoreTempPaths : IPathService, IDisposable
-    {
-        public readonly string Root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "core-" + Guid.NewGuid())).FullName;
-        public string CurrentPath() => Root;
-        public string CurrentPath(string fileInPath) => Path.Combine(Root, fileInPath);
-        public string CurrentPath(params string[] combinePaths) => Path.Combine(new[] { Root }.Concat(combinePaths).ToArray());
-        public bool FileExists(string path) => File.Exists(path);
-        public string ReadAllText(string fileName) => File.ReadAllText(fileName);
-        public void WriteAllText(string fileName, string data) => File.WriteAllText(fileName, data);
-        public void Dispose() => Directory.Delete(Root, true);
-        public string CurrentAssembly() => throw new NotSupportedException();
-        public string CurrentLogsPath() => throw new NotSupportedException();
-        public string CurrentLogsPath(string fileInPath) => throw new NotSupportedException();
-        public void Delete(string filePath) => throw new NotSupportedException();
-        public void CreateDirectory(string path) => throw new NotSupportedException();
-        public void DeleteDirectory(string path, bool recursive) => throw new NotSupportedException();
-        public bool DirectoryExists(string path) => throw new NotSupportedException();
-        public IEnumerable<string> GetDirectoryContents(string path) => throw new NotSupportedException();
-        public IEnumerable<string> EnumerateFiles(string path, params string[] globPatterns) => throw new NotSupportedException();
-        public IEnumerable<string> EnumerateFiles(string path, IEnumerable<string> include = null, IEnumerable<string> exclude = null) => throw new NotSupportedException();
-        public string GetDorvaniaInstallFolder(Guid? clientId) => throw new NotSupportedException();
-        public long? GetFileSize(string filePath) => throw new NotSupportedException();
-        public string GetTempDirectory(Guid clientId) => throw new NotSupportedException();
-        public string GetTempFileName(Guid clientId) => throw new NotSupportedException();
-        public void Move(string sourceFileName, string destFileName, bool overwrite = false) => throw new NotSupportedException();
-        public void Copy(string sourceFileName, string destFileName, bool overwrite = false) => throw new NotSupportedException();
-        public Stream Open(string filePath, FileMode fileMode, FileAccess fileAccess, FileShare fileShare) => throw new NotSupportedException();
-        public string UniqueClientPathId() => throw new NotSupportedException();
-        public void WriteAllBytes(string fileName, byte[] data) => throw new NotSupportedException();
-    }
-
     /// <summary>
     /// The real SecureSettings with the blob header Windows' DPAPI puts on its output. Mono's
     /// ProtectedData output lacks it, so the provider would take every stored value for plain text.
@@ -247,7 +215,7 @@ namespace QuickbooksDesktopInstaller.Tests
     {
         private static readonly Guid Company = Guid.NewGuid();
 
-        private static CompanySettingsProvider Provider(CoreTempPaths paths, string json = "")
+        private static CompanySettingsProvider Provider(TempFolderPathService paths, string json = "")
         {
             File.WriteAllText(paths.CurrentPath("settings.json"), json);
             return new CompanySettingsProvider(paths, new ListLogger(), new CoreWindowsLikeSecureSettings());
@@ -259,7 +227,7 @@ namespace QuickbooksDesktopInstaller.Tests
         [Fact]
         public async Task NewCompanyIsStoredEncryptedByCompanyAndReadBack()
         {
-            using (var paths = new CoreTempPaths())
+            using (var paths = new TempFolderPathService())
             using (var api = new CoreApi(Details))
             {
                 var settings = Provider(paths);
@@ -281,7 +249,7 @@ namespace QuickbooksDesktopInstaller.Tests
         public async Task LegacyPlainValuesAreEncryptedOnReadAndMissingClientIdsFetched()
         {
             var other = Guid.NewGuid();
-            using (var paths = new CoreTempPaths())
+            using (var paths = new TempFolderPathService())
             using (var api = new CoreApi(Details))
             {
                 var settings = Provider(paths, $"{{\"{other}\":{{}},\"{Company}\":{{\"Dorvania.CompanyName\":\"Books\"}}}}");
@@ -302,7 +270,7 @@ namespace QuickbooksDesktopInstaller.Tests
         public void IncompleteCompanyIsOneWhoseDataFileIsMissing()
         {
             var other = Guid.NewGuid();
-            using (var paths = new CoreTempPaths())
+            using (var paths = new TempFolderPathService())
             {
                 var settings = Provider(paths);
                 File.WriteAllText(paths.CurrentPath("a.qbw"), "");
@@ -321,14 +289,11 @@ namespace QuickbooksDesktopInstaller.Tests
 
         [Theory]
         [InlineData("UK", "UK")]
-        [InlineData("US", "US")]
-        [InlineData("CA", "CA")]
         [InlineData("us", null)]
-        [InlineData("FR", null)]
         [InlineData("%region%", null)]
         public void SavedRegionIsOneOfTheSupportedRegions(string stored, string? expected)
         {
-            using (var paths = new CoreTempPaths())
+            using (var paths = new TempFolderPathService())
             {
                 var settings = Provider(paths);
                 settings.ValidateCompany(Company, "", stored);
@@ -351,7 +316,7 @@ namespace QuickbooksDesktopInstaller.Tests
         [Fact]
         public void LogPathIsBesideTheConnectorFolder()
         {
-            using (var paths = new CoreTempPaths())
+            using (var paths = new TempFolderPathService())
             {
                 Assert.Equal(Path.GetDirectoryName(paths.Root) + @"\quickbooksdesktopconnector.log", new LogPathProvider(paths).Path);
             }

@@ -21,24 +21,6 @@ using Xunit;
 
 namespace QuickbooksDesktopInstaller.Tests
 {
-    /// <summary>Sets environment variables for one test and restores them on dispose.</summary>
-    public sealed class InfrastructureEnvironment : IDisposable
-    {
-        private readonly Dictionary<string, string> _saved = new Dictionary<string, string>();
-
-        public InfrastructureEnvironment Set(string name, string value)
-        {
-            if (!_saved.ContainsKey(name)) _saved[name] = Environment.GetEnvironmentVariable(name);
-            Environment.SetEnvironmentVariable(name, value);
-            return this;
-        }
-
-        public void Dispose()
-        {
-            foreach (var pair in _saved) Environment.SetEnvironmentVariable(pair.Key, pair.Value);
-        }
-    }
-
     public class InfrastructureConfigurationTests
     {
         private readonly string _key = "InfraCfg" + Guid.NewGuid().ToString("N") + ".Url";
@@ -48,7 +30,7 @@ namespace QuickbooksDesktopInstaller.Tests
         public void EnvironmentFormsAreTriedInOrder()
         {
             var underscored = _key.Replace('.', '_');
-            using var env = new InfrastructureEnvironment().Set("APPSETTING_" + underscored, "4");
+            using var env = new EnvironmentVariables().Set("APPSETTING_" + underscored, "4");
 
             Assert.Equal(4, _config.IntAppSetting(_key));
             env.Set(underscored, "3");
@@ -73,7 +55,7 @@ namespace QuickbooksDesktopInstaller.Tests
             Assert.Throws<ConfigurationMissingException>(() => _config.AppSetting(_key, " "));
             Assert.Throws<ConfigurationMissingException>(() => _config.ConnectionString(_key));
 
-            using var env = new InfrastructureEnvironment().Set(_key, "yes");
+            using var env = new EnvironmentVariables().Set(_key, "yes");
             Assert.Throws<ConfigurationTypeException>(() => _config.BoolAppSetting(_key, false));
             Assert.Throws<ConfigurationTypeException>(() => _config.IntAppSetting(_key));
         }
@@ -89,7 +71,7 @@ namespace QuickbooksDesktopInstaller.Tests
                 "<appSettings><add key=\"InfraA\" value=\"config\" /><add key=\"InfraE\" value=\"config\" /></appSettings></configuration>"));
             dir.File("appsettings.json", "{\"appSettings\": {\"InfraA\": \"json\", \"InfraB\": \"json\", \"InfraC\": \"json\"}}");
             dir.File("local.settings.json", "{\"Values\": {\"InfraC\": \"local\", \"InfraD\": \"local\"}}");
-            using var env = new InfrastructureEnvironment().Set("InfraE", "env");
+            using var env = new EnvironmentVariables().Set("InfraE", "env");
 
             var domain = AppDomain.CreateDomain("config-test", null, new AppDomainSetup
             {
@@ -204,16 +186,12 @@ namespace QuickbooksDesktopInstaller.Tests
             public Task Report(IRestResponse response, int wait) { Retries.Add(wait); return Task.CompletedTask; }
         }
 
-        private static InfrastructureEnvironment Configure(string service, Uri baseUri) => new InfrastructureEnvironment()
-            .Set($"Service_{service}_BaseUri", baseUri.ToString())
-            .Set($"Service_{service}_SharedSecret", "s3cret");
-
         [Fact]
         public async Task FactoryClientSendsJsonWithAuthAndCorrelationHeaders()
         {
             using var listener = new TestHttpListener(r => (200, "{\"name\":\"back\"}"));
             var service = "Infra" + Guid.NewGuid().ToString("N");
-            using var env = Configure(service, listener.BaseUri);
+            using var env = EnvironmentVariables.Service(service, listener.BaseUri);
             var client = new ServiceFactory(new ConfigurationProvider()).GetClient(service);
 
             IRestResponse<Echo> response;

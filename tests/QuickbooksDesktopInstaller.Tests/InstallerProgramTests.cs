@@ -25,7 +25,7 @@ namespace QuickbooksDesktopInstaller.Tests
         [InlineData("update", typeof(PopulateClientDetailsStep), "UpdateRunnerService")]
         public void HostOfEachVerbResolvesTheConfiguredSequenceInOrder(string verb, Type firstStep, string runner)
         {
-            using var env = new QbdApiEnvironment(new Uri("http://127.0.0.1:9/"));
+            using var env = EnvironmentVariables.Service("QbdApi", new Uri("http://127.0.0.1:9/"));
             IServiceCollection services = null!;
             using var host = Program.ConfigureHostBuilder(InstallerArgs.Parse(new[] { verb, Guid.NewGuid().ToString() }), new HostBuilder())
                 .ConfigureServices(s => services = s).Build();
@@ -47,7 +47,7 @@ namespace QuickbooksDesktopInstaller.Tests
             var companyId = Guid.NewGuid();
             using var run = new ProgramRun();
             using var backend = new BackendStandIn(run.Root, Guid.NewGuid());
-            using var env = new QbdApiEnvironment(backend.BaseUri, BackendStandIn.Secret);
+            using var env = EnvironmentVariables.Service("QbdApi", backend.BaseUri, BackendStandIn.Secret);
             using var host = Program.ConfigureHostBuilder(InstallerArgs.Parse(new[] { "install" }), new HostBuilder()).Build();
             var tracker = host.Services.GetRequiredService<IProgressTrackerFactory>().Create();
             var statuses = new List<string>();

@@ -41,7 +41,7 @@ namespace QuickbooksDesktopInstaller.Tests
         /// </summary>
         public static T WithQbdApi<T>(Uri baseUri, Func<IServiceFactory, T> build)
         {
-            using (new QbdApiEnvironment(baseUri, "test-secret"))
+            using (EnvironmentVariables.Service("QbdApi", baseUri, "test-secret"))
             {
                 return build(new ServiceFactory(new ConfigurationProvider()));
             }

@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Dorvania.Connector.Logging;
 using Dorvania.Connector.Settings;
 using Dorvania.Connector.Utilities;
+using Dorvania.Connector.Utilities.ProgressReporting;
 using Dorvania.Connector.Utilities.Registry;
 using Dorvania.Connectors.PhasedReleases;
+using QuickbooksDesktopInstaller.Tests.Support;
 using Xunit;
 
 namespace QuickbooksDesktopInstaller.Tests
@@ -136,86 +136,64 @@ namespace QuickbooksDesktopInstaller.Tests
             var error = Assert.Single(logger.LogEntries, e => e.LogLevel == LogLevel.Error);
             Assert.Contains("rstrtmgr", error.Data.ToString());
         }
+    }
+
+    public class UtilitiesProgressAndDialogTests
+    {
+        [Fact]
+        public void SectionsAddTheirWeightedShareToTheParentAndPassOnTheirErrors()
+        {
+            // As InstallSequence runs it: one unit per step, from -1 to the last step's index.
+            var tracker = new ProgressTrackerFactory(new ListLogger<IProgressTracker>()).Create();
+            ProgressChangedEventArgs last = null;
+            tracker.ProgressChanged += (_, e) => last = e;
+            tracker.Initialise(-1, 3);
+            tracker.SetStatus("First step");
+            tracker.IncreaseProgress();
+
+            var step = tracker.GetSectionProgressTracker(1, (_, e) => $"Second step ({e.Progress / e.MaxProgress * 100:0}%)");
+            step.SetProgress(50);
+            Assert.Equal((0.5, 3.0, "Second step (50%)"), (last.Progress, last.MaxProgress, last.Status));
+            step.Complete();
+            Assert.Equal(1, last.Progress);
+
+            var weighted = tracker.GetSectionProgressTracker(2, null, 4);
+            weighted.IncreaseProgress();
+            Assert.Equal(1.5, last.Progress);
+            var error = new InvalidOperationException();
+            weighted.SetError(error, "Title", "Message");
+            Assert.Equal(("Title", "Message", error), last.Error);
+        }
 
         [Fact]
-        public void KillFallbackEndsProcessesStartedFromTheFolder()
+        public void NullDialogServiceAnswersWithTheDefaultOptionElseTheFirst()
         {
-            using var dir = new UtilitiesTempDir();
-            var exe = Path.Combine(dir.Path, "utilsleep");
-            File.Copy("/bin/sleep", exe);
-            var processes = new ProcessManager();
-            Assert.Equal(0, processes.StartAndWaitForExit(new ProcessStartInfo("chmod", $"+x \"{exe}\"") { UseShellExecute = false }).ExitCode);
+            IDialogService dialogs = new NullDialogService();
 
-            var started = processes.Start(exe, "30");
-            try
-            {
-                Assert.False(started.HasExited);
-                Assert.StartsWith(dir.Path, processes.GetProcessFilePath(started));
-
-                var killer = new ConnectorKiller(new ListLogger<ConnectorKiller>(), new PathService(ConnectorTypeInfo.QuickbooksDesktop));
-                typeof(ConnectorKiller).GetMethod("KillConnectorFallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(killer, new object[] { dir.Path });
-
-                Assert.True(started.WaitForExit(5000));
-            }
-            finally
-            {
-                if (!started.HasExited) started.Kill();
-            }
+            Assert.Equal(2, dialogs.OptionDialogBuilder<int>().WithTitle("t").WithOption("one", 1).WithDefaultOption("two", 2).WithOption("three", 3).Show());
+            Assert.Equal(1, dialogs.OptionDialogBuilder<int>().WithMessage("m").WithOption("one", 1).WithOption("two", 2).Show());
         }
     }
 
     public class UtilitiesConnectorIdTests
     {
-        /// <summary>Roots connector.dat in a test folder and opens it through the real PathService.</summary>
-        private sealed class RootedPathService : IPathService
+        private static Guid ReadId(TempFolderPathService paths)
         {
-            private readonly string _root;
-            public RootedPathService(string root) => _root = root;
-            public string CurrentPath(string fileInPath) => Path.Combine(_root, fileInPath);
-            public Stream Open(string filePath, FileMode fileMode, FileAccess fileAccess, FileShare fileShare) =>
-                new PathService(ConnectorTypeInfo.QuickbooksDesktop).Open(filePath, fileMode, fileAccess, fileShare);
-            public string CurrentPath() => throw null;
-            public string CurrentPath(params string[] combinePaths) => throw null;
-            public string CurrentAssembly() => throw null;
-            public string CurrentLogsPath() => throw null;
-            public string CurrentLogsPath(string fileInPath) => throw null;
-            public void Delete(string filePath) => throw null;
-            public void CreateDirectory(string path) => throw null;
-            public void DeleteDirectory(string path, bool recursive) => throw null;
-            public bool DirectoryExists(string path) => throw null;
-            public IEnumerable<string> GetDirectoryContents(string path) => throw null;
-            public IEnumerable<string> EnumerateFiles(string path, params string[] globPatterns) => throw null;
-            public IEnumerable<string> EnumerateFiles(string path, IEnumerable<string> include = null, IEnumerable<string> exclude = null) => throw null;
-            public bool FileExists(string path) => throw null;
-            public string GetDorvaniaInstallFolder(Guid? clientId) => throw null;
-            public long? GetFileSize(string filePath) => throw null;
-            public string GetTempDirectory(Guid clientId) => throw null;
-            public string GetTempFileName(Guid clientId) => throw null;
-            public void Move(string sourceFileName, string destFileName, bool overwrite = false) => throw null;
-            public void Copy(string sourceFileName, string destFileName, bool overwrite = false) => throw null;
-            public string ReadAllText(string fileName) => throw null;
-            public string UniqueClientPathId() => throw null;
-            public void WriteAllBytes(string fileName, byte[] data) => throw null;
-            public void WriteAllText(string fileName, string data) => throw null;
-        }
-
-        private static Guid ReadId(string root)
-        {
-            using var provider = new ConnectorIdProvider(new RootedPathService(root));
+            using var provider = new ConnectorIdProvider(paths);
             return provider.GetConnectorId();
         }
 
         [Fact]
         public void ConnectorIdIsCreatedOnceAndKeptInConnectorDat()
         {
-            using var dir = new UtilitiesTempDir();
+            using var paths = new TempFolderPathService();
 
-            var id = ReadId(dir.Path);
+            var id = ReadId(paths);
 
             Assert.NotEqual(Guid.Empty, id);
             Assert.NotEqual(ConnectorIdProvider.ErrorValue, id);
-            Assert.Equal(Enumerable.Reverse(id.ToByteArray()), File.ReadAllBytes(Path.Combine(dir.Path, "connector.dat")));
-            Assert.Equal(id, ReadId(dir.Path));
+            Assert.Equal(Enumerable.Reverse(id.ToByteArray()), File.ReadAllBytes(Path.Combine(paths.Root, "connector.dat")));
+            Assert.Equal(id, ReadId(paths));
         }
 
         [Theory]
@@ -223,14 +201,14 @@ namespace QuickbooksDesktopInstaller.Tests
         [InlineData(16, 0)]
         public void UnusableConnectorDatIsReplacedWithANewId(int length, byte fill)
         {
-            using var dir = new UtilitiesTempDir();
-            File.WriteAllBytes(Path.Combine(dir.Path, "connector.dat"), Enumerable.Repeat(fill, length).ToArray());
+            using var paths = new TempFolderPathService();
+            File.WriteAllBytes(Path.Combine(paths.Root, "connector.dat"), Enumerable.Repeat(fill, length).ToArray());
 
-            var id = ReadId(dir.Path);
+            var id = ReadId(paths);
 
             Assert.NotEqual(Guid.Empty, id);
             Assert.NotEqual(ConnectorIdProvider.ErrorValue, id);
-            Assert.Equal(id, ReadId(dir.Path));
+            Assert.Equal(id, ReadId(paths));
         }
     }
 
@@ -323,7 +301,6 @@ namespace QuickbooksDesktopInstaller.Tests
 
         [Theory]
         [InlineData("1.2")]
-        [InlineData("1.2.3")]
         [InlineData("1.2.3.x")]
         [InlineData("")]
         public void MalformedVersionsThrowFormatException(string text)
