@@ -41,13 +41,13 @@ namespace Dorvania.Connector.Installer
 
         public async Task ExecuteUpdate(Guid clientId, IProgressTracker tracker, IDialogService? dialogService)
         {
-            // The clientId argument is not stored here; the client comes only from configuration
-            // in Execute.
+            // The clientId argument sets the client; a configured client id in Execute overrides it.
             var context = new InstallContext
             {
                 DialogService = dialogService,
                 IsUpdating = true
             };
+            context.SetClient(new InstallerClientDetails {Id = clientId});
         
             await Execute(tracker, context);
         }
