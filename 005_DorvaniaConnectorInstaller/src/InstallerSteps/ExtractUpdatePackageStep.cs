@@ -105,6 +105,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
                         _logger.LogWarning($"Failed to copy '{relPath}' to install directory", e);
 
                         results.AppendFormat(" - Error ({0}: {1})", e.GetType().FullName, e.Message);
+                        throw;
                     }
                 }
                 else
