@@ -78,7 +78,7 @@ namespace Dorvania.Connector.Utilities
         [ExcludeFromCodeCoverage]
         private void KillConnectorFallback(string path)
         {
-            var directoryPath = Path.GetFullPath(path);
+            var directoryPath = Path.GetFullPath(path).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
             var processes = Process.GetProcesses();
 
