@@ -67,16 +67,17 @@ namespace Dorvania.Connector.Utilities
 
         public IProcess StartAndWaitForExit(string file)
         {
-            // Start can return null; WaitForExit then throws NullReferenceException.
+            // Start can return null when the file is handed to a running application;
+            // there is then no new process to wait for.
             var process = Start(file);
-            process.WaitForExit();
+            process?.WaitForExit();
             return process;
         }
 
         public IProcess StartAndWaitForExit(ProcessStartInfo info)
         {
             var process = Start(info);
-            process.WaitForExit();
+            process?.WaitForExit();
             return process;
         }
     }
