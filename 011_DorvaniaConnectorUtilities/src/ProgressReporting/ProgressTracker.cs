@@ -117,11 +117,14 @@ namespace Dorvania.Connector.Utilities.ProgressReporting
 
             // Throws on a duplicate tracker, and sections are never removed, so this dictionary
             // only grows.
-            _sectionTrackers.Add(tracker, new ProgressSection
+            lock (_mutex)
             {
-                SectionProgress = sectionTotalProgress,
-                FormatStatus = statusFormatter
-            });
+                _sectionTrackers.Add(tracker, new ProgressSection
+                {
+                    SectionProgress = sectionTotalProgress,
+                    FormatStatus = statusFormatter
+                });
+            }
             // Subscribed after registration so the first child event finds its section.
             tracker.ProgressChanged += HandleSectionProgress;
             return tracker;
