@@ -132,7 +132,7 @@ namespace Dorvania.DataContracts.Datasets
 			// A record counts as a deletion stub only when it still has an Id and every other
 			// checked field is null. For example, an account sent with only Id "A1" returns true.
 			// The same account with Balance 0 returns false, because 0 is a value, not null.
-			// Institution is not part of the check, so its value has no effect on the result.
+			// Institution is part of the check as well, so any value there makes the result false.
 			return
 				(Id != null) &&
 				(ModifiedDate == null) &&
@@ -145,7 +145,8 @@ namespace Dorvania.DataContracts.Datasets
 				(Currency == null) &&
 				(Balance == null) &&
 				(AvailableBalance == null) &&
-				(OverdraftLimit == null);
+				(OverdraftLimit == null) &&
+				(Institution == null);
 		}
 	}
 }

@@ -225,6 +225,7 @@ namespace QuickbooksDesktopInstaller.Tests
         [InlineData(typeof(Account), "Archived", "Currency")]
         [InlineData(typeof(AccountTransaction), null, "Note")]
         [InlineData(typeof(BankAccount), null, "AccountName")]
+        [InlineData(typeof(BankAccount), null, "Institution")]
         [InlineData(typeof(Bill), "Void", "Reference")]
         [InlineData(typeof(BillCreditNote), "Void", "Currency")]
         [InlineData(typeof(BillPayment), null, "Note")]
