@@ -111,9 +111,9 @@ public partial class TaxRate: IDatasetEntity, IDatasetCanBeSparseDeleted
     /// <returns>The taxRate has been sparse deleted</returns>
     public bool IsSparseDeleted()
     {
-         // Unlike the supplier check, this one needs Code to be non-null as well as Id. Both rates
+         // This check needs Id to be non-null and Code to be null. Both rates
          // must be exactly zero, since decimal 0.00 equals Decimal.Zero, and there must be no
-         // components. A rate that truly is 0 with a code, no name and no dates therefore also
+         // components. A rate that truly is 0 with no code, no name and no dates therefore also
          // reads as sparse deleted. ValidDatatypeLinks is not looked at. The parentheses group the
          // last four conditions, but since every condition is joined with && the grouping leaves
          // the result unchanged.
@@ -124,7 +124,7 @@ public partial class TaxRate: IDatasetEntity, IDatasetCanBeSparseDeleted
             ModifiedDate == null &&
             SourceModifiedDate == null &&
             Name == null &&
-            (Code != null &&
+            (Code == null &&
             EffectiveTaxRate == Decimal.Zero &&
             TotalTaxRate == Decimal.Zero &&
             (Components.Count == 0)

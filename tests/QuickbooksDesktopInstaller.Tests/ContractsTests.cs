@@ -248,7 +248,6 @@ namespace QuickbooksDesktopInstaller.Tests
             var statusProperty = type.GetProperties().FirstOrDefault(p => p.PropertyType.IsEnum && p.Name.EndsWith("Status"));
             if (status != null) statusProperty.SetValue(entity, Enum.Parse(statusProperty.PropertyType, status));
             foreach (var list in new[] { "LineItems", "PaymentAllocations" }.Where(_ => entity is DirectTransaction)) Set(entity, list, null);
-            if (entity is TaxRate) Set(entity, "Code", "T0");
 
             Assert.True(entity.IsSparseDeleted());
             var property = type.GetProperty(spoiler);
