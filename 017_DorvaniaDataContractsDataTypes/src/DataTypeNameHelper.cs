@@ -9,9 +9,8 @@ namespace Dorvania.DataContracts.DataTypes
     {
         /// <summary>
         /// Maps a record type to its category. Entries here and in DataTypeForResources must be
-        /// added in pairs. Lookup.Accounting.Company has no entry here, so
-        /// GetInfoForDataType(typeof(CompanyDataset)) returns null even though the reverse lookup
-        /// finds CompanyDataset.
+        /// added in pairs. CompanyDataset maps to Lookup.Accounting.Company here, matching the
+        /// reverse lookup.
         /// </summary>
         private static readonly Dictionary<Type, DataTypeInfo> ResourcesForDataType = new Dictionary<Type, DataTypeInfo>
         {
@@ -28,6 +27,7 @@ namespace Dorvania.DataContracts.DataTypes
             {typeof(JournalEntry), Lookup.Accounting.JournalEntries},
             {typeof(BillPayment), Lookup.Accounting.BillPayments},
             {typeof(TaxRate), Lookup.Accounting.TaxRates},
+            {typeof(CompanyDataset), Lookup.Accounting.Company},
             {typeof(Item), Lookup.Accounting.Items},
             {typeof(BankAccount), Lookup.Accounting.BankAccounts},
             {typeof(BankTransaction), Lookup.Accounting.BankTransactions},

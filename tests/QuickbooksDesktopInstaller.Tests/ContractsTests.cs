@@ -194,10 +194,7 @@ namespace QuickbooksDesktopInstaller.Tests
                 var type = helper.GetDataTypeFromInfo(info);
                 Assert.NotNull(type);
                 Assert.Equal(type, helper.GetDataTypeFromName(info.Name));
-                if (info != Lookup.Accounting.Company)
-                {
-                    Assert.Equal(info, helper.GetInfoForDataType(type));
-                }
+                Assert.Equal(info, helper.GetInfoForDataType(type));
             }
             Assert.Equal(typeof(CompanyDataset), helper.GetDataTypeFromName("company"));
             Assert.Null(helper.GetDataTypeFromName("Bills"));
