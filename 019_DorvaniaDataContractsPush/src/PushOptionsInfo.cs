@@ -102,7 +102,7 @@ namespace Dorvania.DataContracts.Push
             // label and an empty description.
             if (!customAttributes.Any())
             {
-                return BuildEmpty(fieldName, propertyType);
+                return new PushOptionsInfo(fieldName, fieldName, string.Empty, optionType, propertyType);
             }
 
             (string name, string description) = AttributeHelper.GetFieldNameAndDescription(customAttributes);
@@ -176,11 +176,6 @@ namespace Dorvania.DataContracts.Push
             }
             
             return Get(nextType, nestedFieldName);
-        }
-
-        private static PushOptionsInfo BuildEmpty(string fieldName, Type type)
-        {
-            return new PushOptionsInfo(fieldName, fieldName, string.Empty, GetOptionType(type), type);
         }
 
         /// <summary>
