@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -24,10 +23,9 @@ namespace Dorvania.DataContracts.Validation.DataSets
 
         public ValidationResult Validate(in object data)
         {
-            // Any IEnumerable input, including a string when TDataType is string, is cast to
-            // IEnumerable<TDataType> and validated per element; other inputs are cast to
+            // An IEnumerable<TDataType> input is validated per element; other inputs are cast to
             // TDataType, so a mismatched type throws InvalidCastException.
-            return data is IEnumerable ? Validate((IEnumerable<TDataType>)data) : Validate((TDataType)data);
+            return data is IEnumerable<TDataType> ? Validate((IEnumerable<TDataType>)data) : Validate((TDataType)data);
         }
 
         /// <summary>
