@@ -72,8 +72,8 @@ namespace Dorvania.QuickbooksDesktop.Core
         {
             CommandOptions configuration = new CommandOptions();
 
-            // Once a switch turns one of these on it stays on, so any later bare argument is
-            // added, even after another switch.
+            // Once a switch turns one of these on it stays on until the other list switch, so
+            // any later bare argument is added to the list named last.
             bool readCompaniesInstalledYes = false;
             bool readCompaniesInstalledNo = false;
             
@@ -85,13 +85,12 @@ namespace Dorvania.QuickbooksDesktop.Core
                 {
                     if (argument.Contains("u")) configuration.UpdateOnly();
                     if (argument.Contains("s")) configuration.Show();
-                    if (argument.Contains("i")) readCompaniesInstalledYes = true;
-                    if (argument.Contains("r")) readCompaniesInstalledNo = true;
+                    if (argument.Contains("i")) { readCompaniesInstalledYes = true; readCompaniesInstalledNo = false; }
+                    if (argument.Contains("r")) { readCompaniesInstalledNo = true; readCompaniesInstalledYes = false; }
                 }
                 else
                 {
-                    // If both "/i" and "/r" were seen, an id is added twice, once installed and
-                    // once removed.
+                    // Only one of the two lists is active at a time, so an id is added once.
                     if (readCompaniesInstalledYes) configuration.AddCompany(argument, true);
                     if (readCompaniesInstalledNo) configuration.AddCompany(argument, false);
                 }

@@ -246,6 +246,16 @@ namespace QuickbooksDesktopInstaller.Tests
         }
 
         [Fact]
+        public void IdsAfterTheRemoveSwitchAreOnlyRemoved()
+        {
+            Guid installed = Guid.NewGuid(), removed = Guid.NewGuid();
+
+            var options = CommandOptions.Parse(new[] { "/i", installed.ToString(), "/r", removed.ToString() });
+
+            Assert.Equal(new[] { (installed, true), (removed, false) }, options.InstallCompanies.Select(c => (c.CompanyId, c.Installed)));
+        }
+
+        [Fact]
         public async Task LegacyPlainValuesAreEncryptedOnReadAndMissingClientIdsFetched()
         {
             var other = Guid.NewGuid();
