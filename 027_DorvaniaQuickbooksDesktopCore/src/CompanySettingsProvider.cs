@@ -278,15 +278,15 @@ namespace Dorvania.QuickbooksDesktop.Core
 
         private Dictionary<Guid, Dictionary<string, string>> GetAllCompanySettings()
         {
-            // A missing file means no companies. Empty content is not checked here and can make
-            // this return null.
+            // A missing file means no companies. Empty content also yields an empty map.
             if (!_pathService.FileExists(_settingsFile))
             {
                 return new Dictionary<Guid, Dictionary<string, string>>();
             }
 
             return JsonConvert
-                .DeserializeObject<Dictionary<Guid, Dictionary<string, string>>>(_pathService.ReadAllText(_settingsFile));
+                .DeserializeObject<Dictionary<Guid, Dictionary<string, string>>>(_pathService.ReadAllText(_settingsFile))
+                ?? new Dictionary<Guid, Dictionary<string, string>>();
         }
 
         private string GetSetting(Guid companyId, string settingName)

@@ -283,6 +283,7 @@ namespace QuickbooksDesktopInstaller.Tests
             using (var paths = new TempFolderPathService())
             {
                 var settings = Provider(paths);
+                Assert.Empty(settings.GetCompanies());
                 File.WriteAllText(paths.CurrentPath("a.qbw"), "");
                 settings.ValidateCompany(Company, paths.CurrentPath("a.qbw"), "UK");
                 Assert.False(settings.TryGetFirstIncompleteCompany(out _));
