@@ -115,8 +115,9 @@ namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
             }
 
             var process = _processManager.StartAndWaitForExit(startInfo);
-            // Only positive exit codes are failures; 0 passes.
-            if (process.ExitCode > 0)
+            // Positive exit codes are failures, except the msiexec success-with-reboot codes
+            // 3010 (reboot required) and 1641 (reboot initiated); 0 passes.
+            if (process.ExitCode > 0 && process.ExitCode != 3010 && process.ExitCode != 1641)
             {
                 throw new InstallQbdSdkFailedException(process.ExitCode);
             }
