@@ -86,8 +86,8 @@ namespace Dorvania.Connector.Installer
             {
                 IInstallerStepCollection rollback = _options.RollbackSteps;
                 // Rollback progress starts at its maximum and counts down by one per step.
-                tracker.SetMaxProgress((double)rollback.Count);
-                tracker.SetProgress((double)rollback.Count);
+                tracker.SetMaxProgress(rollback.Count);
+                tracker.SetProgress(rollback.Count);
                 // The original failure is swallowed here; the caller sees an exception only if
                 // rollback or cleanup fails.
                 await RollBack(context, tracker);
@@ -115,7 +115,7 @@ namespace Dorvania.Connector.Installer
                     {
                         // The lambda captures step, and the section tracker reports the step's own
                         // percentage; 0.5 of 2 shows as 25.00%.
-                        IProgressTracker stepTracker = tracker.GetSectionProgressTracker(1, (s, e) => string.Format("{0} ({1:0.00}%) ...", (object)step.Description.TrimEnd('.', ' '), (object)(e.Progress / e.MaxProgress * 100.0)), new double?());
+                        IProgressTracker stepTracker = tracker.GetSectionProgressTracker(1, (s, e) => string.Format("{0} ({1:0.00}%) ...", step.Description.TrimEnd('.', ' '), e.Progress / e.MaxProgress * 100.0), null);
                         await progressReportingStep.ExecuteAsync(context, stepTracker);
                         stepTracker.Complete();
                     }
