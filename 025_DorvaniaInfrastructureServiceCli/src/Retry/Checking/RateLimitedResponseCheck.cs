@@ -1,5 +1,6 @@
 namespace Dorvania.Infrastructure.ServiceClient.Retry.Checking
 {
+    using System.Net;
     using System.Threading.Tasks;
 
     using RestSharp;
@@ -24,7 +25,7 @@ namespace Dorvania.Infrastructure.ServiceClient.Retry.Checking
             const string rateLimitOauthResponse = "oauth_problem";
             // A 503 counts only when the body holds the OAuth marker and one of the two keywords;
             // a 429 counts on its status alone. Content must not be null when the status is 503.
-            return Task.FromResult(((int)response.StatusCode == 503 &&
+            return Task.FromResult((response.StatusCode == HttpStatusCode.ServiceUnavailable &&
                                     response.Content.Contains(rateLimitOauthResponse) &&
                                     (response.Content.Contains("exceeded") || response.Content.Contains("signature_invalid"))) ||
                                    (int)response.StatusCode == 429);
