@@ -53,7 +53,7 @@ namespace Dorvania.Connector.Installer.Builder
             return hostBuilder.ConfigureServices(svcs => AddCommonServices(svcs, connectorType)
                 .AddSingleton<IInstallerPlatformInfo, TInfo>()
                 .AddSingleton(
-                    e => ConfigureBuilder(e, InstallerConfigBuilder.Update(connectorType, e.GetRequiredService<IInstallerPlatformInfo>()), configure).Build())
+                    svcPvdr => ConfigureBuilder(svcPvdr, InstallerConfigBuilder.Update(connectorType, svcPvdr.GetRequiredService<IInstallerPlatformInfo>()), configure).Build())
                 .AddHostedService<UpdateRunnerService>());
         }
 

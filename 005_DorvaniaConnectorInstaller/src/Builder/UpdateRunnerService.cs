@@ -5,7 +5,6 @@ using Dorvania.Connector.Logging;
 using Dorvania.Connector.Utilities;
 using Dorvania.Connector.Utilities.ProgressReporting;
 using Microsoft.Extensions.Hosting;
-using tso = Dorvania.Connector.Utilities.ThrowHelpers;
 
 namespace Dorvania.Connector.Installer.Builder
 {
@@ -55,7 +54,7 @@ namespace Dorvania.Connector.Installer.Builder
             {
                 // The exception surfaces through the hosted service, and StopApplication is not
                 // reached on this path.
-                tso.ThrowInvalidOperationException("Unable to start update as ClientId is unknown");
+                ThrowHelpers.ThrowInvalidOperationException("Unable to start update as ClientId is unknown");
                 return;
             }
             // Called only after the sequence completes; if ExecuteUpdate throws, this line is

@@ -50,18 +50,18 @@ namespace Dorvania.Connector.Installer.InstallerSteps
             // during rollback.
             context.AddCleanupAction(() => SafeDelete(backupDir));
 
-            string updateFolder = System.IO.Path.GetFullPath(System.IO.Path.Combine(baseDir, _options.UpdatePackagePath));
+            string updatePackageFile = System.IO.Path.GetFullPath(System.IO.Path.Combine(baseDir, _options.UpdatePackagePath));
             var files = _pathService.EnumerateFiles(baseDir);
             foreach (string file in files)
             {
                 string relative = PathHelper.GetRelativePath(baseDir, file);
                 // Files at the update package path are not copied into the backup.
-                if (!System.IO.Path.GetFullPath(file).Equals(updateFolder, StringComparison.InvariantCultureIgnoreCase))
+                if (!System.IO.Path.GetFullPath(file).Equals(updatePackageFile, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    var backupFile = System.IO.Path.Combine(baseDir, relative);
+                    var sourceFile = System.IO.Path.Combine(baseDir, relative);
                     // Copying without overwrite throws on a clash, which fails the step and starts
                     // rollback.
-                    _pathService.Copy(backupFile, System.IO.Path.Combine(backupDir, relative), overwrite: false);
+                    _pathService.Copy(sourceFile, System.IO.Path.Combine(backupDir, relative), overwrite: false);
                 }
             }
 

@@ -16,12 +16,12 @@ namespace Dorvania.Connector.Installer.InstallerSteps
     /// </summary>
     public class DownloadUpdatePackageStep : AbstractInstallerStep, IProgressReportingInstallerStep
     {
-        private readonly ILogger<DownloadClientBrandingStep> _logger;
+        private readonly ILogger<DownloadUpdatePackageStep> _logger;
         private readonly IInstallerHttpService _http;
         private readonly IPathService _pathService;
         private readonly IInstallerConfig _options;
 
-        public DownloadUpdatePackageStep(ILogger<DownloadClientBrandingStep> logger, IInstallerHttpService httpService, IPathService pathService, IInstallerConfig options)
+        public DownloadUpdatePackageStep(ILogger<DownloadUpdatePackageStep> logger, IInstallerHttpService httpService, IPathService pathService, IInstallerConfig options)
         {
             _logger = logger;
             _http = httpService;
@@ -44,13 +44,13 @@ namespace Dorvania.Connector.Installer.InstallerSteps
         {
             var installDir = context.InstallDirectoryPath;
 
-            var getUpdatePackage = await _options.GetUpdatePackageUri();
+            var updatePackageUri = await _options.GetUpdatePackageUri();
 
             ThrowHelpers.ThrowIfArgumentNullOrWhitespace(installDir, nameof(InstallContext.InstallDirectoryPath));
-            ThrowHelpers.ThrowIfArgumentNull(ref getUpdatePackage, nameof(IInstallerConfig.GetUpdatePackageUri));
+            ThrowHelpers.ThrowIfArgumentNull(ref updatePackageUri, nameof(IInstallerConfig.GetUpdatePackageUri));
 
             var updateFile = Path.Combine(installDir, _options.UpdatePackagePath);
-            await DownloadFile(getUpdatePackage.AbsoluteUri, updateFile, stepProgress);
+            await DownloadFile(updatePackageUri.AbsoluteUri, updateFile, stepProgress);
 
             context.AddCleanupAction(() => SafeDelete(updateFile));
         }

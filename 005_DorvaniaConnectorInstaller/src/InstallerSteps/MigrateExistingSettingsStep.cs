@@ -71,8 +71,8 @@ namespace Dorvania.Connector.Installer.InstallerSteps
             // Copy the files to migrate from the previously installed version into the new install directory
             foreach (var file in _pathService.EnumerateFiles(sourceDir, _config.FilesToMigrate))
             {
-                var destFile = PathHelper.GetRelativePath(sourceDir, file);
-                var fullDestFile = System.IO.Path.Combine(destDir, destFile);
+                var relativePath = PathHelper.GetRelativePath(sourceDir, file);
+                var fullDestFile = System.IO.Path.Combine(destDir, relativePath);
 
                 if (_pathService.FileExists(fullDestFile) && preservedFiles.Contains(fullDestFile))
                 {
@@ -83,7 +83,7 @@ namespace Dorvania.Connector.Installer.InstallerSteps
                 string? destFileDir = System.IO.Path.GetDirectoryName(fullDestFile);
 
                 if (destFileDir is null)
-                    throw new InvalidOperationException($"Unable to move item '{destFile}' as the new path would be null.");
+                    throw new InvalidOperationException($"Unable to move item '{relativePath}' as the new path would be null.");
 
                 _pathService.CreateDirectory(destFileDir);
                 _pathService.Copy(file, fullDestFile, true);
