@@ -49,24 +49,24 @@ namespace Dorvania.Connector.Hosting
 			try
 			{
                 // Element 0 is the program path, which GetStartConditionsString already reports.
-                var skip1 = Environment.GetCommandLineArgs().Skip(1);
+                var arguments = Environment.GetCommandLineArgs().Skip(1);
                 // Joined with quote-comma-quote plus outer quotes, e.g. a, b gives "a", "b". With
                 // no arguments the result is "".
-                var cmdLineArgsStr = String.Join("\", \"", skip1);
+                var cmdLineArgsStr = String.Join("\", \"", arguments);
 
 				return $"Process started with arguments: \"{cmdLineArgsStr}\"";
 			}
 			catch (Exception e)
 			{
-				return HandleCmdLinArgsException(e);
+				return HandleCmdLineArgsException(e);
 			}
 		}
 
-		internal static string HandleCmdLinArgsException(Exception ex)
+		internal static string HandleCmdLineArgsException(Exception ex)
         {
 			// Null-tolerant so this stays callable directly with any input.
-			var exmsg = ex?.ToString() ?? "<<null>>";
-			return "Exception attempting to obtain command line arguments for process: " + exmsg;
+			var exceptionText = ex?.ToString() ?? "<<null>>";
+			return "Exception attempting to obtain command line arguments for process: " + exceptionText;
         }
 
 		string GetStartConditionsString()

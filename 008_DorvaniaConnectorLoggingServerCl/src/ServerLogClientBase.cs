@@ -27,7 +27,7 @@ namespace Dorvania.Connector.Logging.ServerClient
             // With DropOldest, writes never block and never fail while the writer is open: when
             // the queue is full, the oldest entry is discarded. SingleReader matches the one
             // consumer task.
-            var o = new BoundedChannelOptions(capacity)
+            var options = new BoundedChannelOptions(capacity)
             {
                 AllowSynchronousContinuations = true,
                 SingleReader = true,
@@ -35,7 +35,7 @@ namespace Dorvania.Connector.Logging.ServerClient
                 FullMode = BoundedChannelFullMode.DropOldest
             };
 
-            _logChannel = Channel.CreateBounded<LogEntry>(o);
+            _logChannel = Channel.CreateBounded<LogEntry>(options);
             Capacity = capacity;
 
             // The consumer starts here, before any derived constructor body has run.

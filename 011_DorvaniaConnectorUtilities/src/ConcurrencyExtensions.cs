@@ -36,35 +36,35 @@ namespace Dorvania.Connector.Utilities
             }
         }
 
-        public static IDisposable TakeOne(this SemaphoreSlim sempahore)
+        public static IDisposable TakeOne(this SemaphoreSlim semaphore)
         {
             // The release is tied to disposal, so this must be used in a using block or the slot
             // is lost.
-            sempahore.Wait();
+            semaphore.Wait();
 
-            return Disposable.Create(sempahore, sem =>
+            return Disposable.Create(semaphore, sem =>
             {
                 sem.Release();
             });
         }
 
-        public static async Task<IDisposable> TakeOneAsync(this SemaphoreSlim sempahore, CancellationToken cancellationToken = default)
+        public static async Task<IDisposable> TakeOneAsync(this SemaphoreSlim semaphore, CancellationToken cancellationToken = default)
         {
-            await sempahore.WaitAsync(cancellationToken).ConfigureAwait(false);
+            await semaphore.WaitAsync(cancellationToken).ConfigureAwait(false);
 
-            return Disposable.Create(sempahore, sem =>
+            return Disposable.Create(semaphore, sem =>
             {
                 sem.Release();
             });
         }
 
-        public static IDisposable TryTakeOne(this SemaphoreSlim sempahore, int timeout_ms, out bool taken)
+        public static IDisposable TryTakeOne(this SemaphoreSlim semaphore, int timeout_ms, out bool taken)
         {
             // A timeout of -1 waits forever; 0 tries once without waiting.
-            taken = sempahore.Wait(timeout_ms);
+            taken = semaphore.Wait(timeout_ms);
 
             return taken
-                ? Disposable.Create(sempahore, sem =>
+                ? Disposable.Create(semaphore, sem =>
                 {
                     sem.Release();
                 })

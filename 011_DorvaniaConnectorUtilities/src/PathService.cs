@@ -224,10 +224,10 @@ namespace Dorvania.Connector.Utilities
         {
             // Only the folder names are used, so the id is built from the user profile name and
             // the executable's folder name, e.g. "alice-Connector".
-            var appData = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile));
+            var userProfile = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile));
             var connectorPath = new FileInfo(CurrentPath());
 
-            return $"{appData.Name}-{connectorPath.Name}";
+            return $"{userProfile.Name}-{connectorPath.Name}";
         }
 
         [ExcludeFromCodeCoverage]

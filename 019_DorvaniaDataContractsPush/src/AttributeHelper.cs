@@ -36,9 +36,9 @@ namespace Dorvania.DataContracts.Push
                 {
                     description = descriptionAttribute;
                 }
-                if (attr is FieldNameAttribute fna)
+                if (attr is FieldNameAttribute fieldNameAttribute)
                 {
-                    fieldName = fna;
+                    fieldName = fieldNameAttribute;
                 }
             }
 

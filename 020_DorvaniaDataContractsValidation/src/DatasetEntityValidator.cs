@@ -33,7 +33,7 @@ namespace Dorvania.DataContracts.Validation.DataSets
         /// ValidationResult.
         /// </summary>
         public ValidationResult Validate(in IEnumerable<TDataType> dataCollection)
-            => dataCollection.Aggregate(new ValidationResult(), (result, type) => result.Merge(Validate(type)));
+            => dataCollection.Aggregate(new ValidationResult(), (result, item) => result.Merge(Validate(item)));
     }
 
     public abstract class DatasetEntityLineItemValidator<TDataType, TContext>

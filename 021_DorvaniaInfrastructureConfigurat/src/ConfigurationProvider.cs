@@ -322,10 +322,7 @@ namespace Dorvania.Infrastructure.Configuration
             return null;
         }
 
-        /// <summary>
-        /// The name filename is misleading: it holds JSON section names, not file names.
-        /// </summary>
-        private static string GetAppSettingWithFallBacks(string key, string prefix, params string[] filename)
+        private static string GetAppSettingWithFallBacks(string key, string prefix, params string[] sectionNames)
         {
             if (TryGetEnvironmentVariable(prefix, key, out var value))
             {
@@ -337,7 +334,7 @@ namespace Dorvania.Infrastructure.Configuration
                 return value;
             }
 
-            if (TryGetConfigurationBuilder(filename, key, out value))
+            if (TryGetConfigurationBuilder(sectionNames, key, out value))
             {
                 return value;
             }

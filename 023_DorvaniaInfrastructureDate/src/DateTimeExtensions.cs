@@ -38,27 +38,27 @@ namespace Dorvania.Infrastructure.Date
 
     public struct DatetimeComparison
     {
-        private readonly DateTime _timeOne;
+        private readonly DateTime _dateTime;
 
-        public DatetimeComparison(DateTime timeOne)
+        public DatetimeComparison(DateTime dateTime)
         {
-            _timeOne = timeOne;
+            _dateTime = dateTime;
         }
 
         public bool Between(ref DateTime one, ref DateTime two)
         {
             if (one > two)
             {
-                return _timeOne >= two && _timeOne <= one;
+                return _dateTime >= two && _dateTime <= one;
             }
 
             if (one < two)
             {
-                return _timeOne <= two && _timeOne >= one;
+                return _dateTime <= two && _dateTime >= one;
             }
 
             // Equal bounds match only that exact instant.
-            return _timeOne == one && _timeOne == two;
+            return _dateTime == one && _dateTime == two;
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Dorvania.Infrastructure.ServiceClient
         /// Captured once, when the type is first initialised, and sent on every request as
         /// X-Calling-Assembly.
         /// </summary>
-        static readonly string CurrentlyExecutingAssembly = Assembly.GetCallingAssembly().FullName;
+        static readonly string CallingAssemblyName = Assembly.GetCallingAssembly().FullName;
         private readonly IRestClient _client;
         private readonly ILogger _logger;
         private readonly string _clientName;
@@ -164,7 +164,7 @@ namespace Dorvania.Infrastructure.ServiceClient
         {
             // Headers are added to the given request object. Executing the same request again
             // therefore adds them again.
-            request.AddHeader("X-Calling-Assembly", CurrentlyExecutingAssembly);
+            request.AddHeader("X-Calling-Assembly", CallingAssemblyName);
             request.JsonSerializer = NewtonsoftJsonSerializer.Default;
             request.AddCorrelationHeader();
 

@@ -111,13 +111,13 @@ namespace Dorvania.QuickbooksDesktop.Core
             // try new format
             var newSettingsContent = new Dictionary<Guid, Dictionary<string, string>>();
             // backup or overwrite file
-            var settingsDirectory = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Dorvania\\settings.json";
+            var settingsFilePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Dorvania\\settings.json";
             // This path is built from the common application data folder, not from
             // IPathService.CurrentPath, so it can differ from the file the rest of this class
             // uses.
-            if (_pathService.FileExists(settingsDirectory))
+            if (_pathService.FileExists(settingsFilePath))
             {
-                var oldSettingsContent = _pathService.ReadAllText(settingsDirectory);
+                var oldSettingsContent = _pathService.ReadAllText(settingsFilePath);
                 if (oldSettingsContent.IsNotNullOrWhiteSpace())
                 {
                     // If the content already parses as the new per-company format, nothing is
@@ -147,7 +147,7 @@ namespace Dorvania.QuickbooksDesktop.Core
 
                         // On failure the raw content is copied to the backup file first, then the
                         // settings file is overwritten with the still-empty dictionary.
-                        _pathService.WriteAllText(settingsDirectory,
+                        _pathService.WriteAllText(settingsFilePath,
                             JsonConvert.SerializeObject(newSettingsContent, Formatting.Indented));
 
                         message = $"Error migrating to the new settings format, settings overwritten. Old settings backed up. Exception: {e.Message}";
@@ -160,7 +160,7 @@ namespace Dorvania.QuickbooksDesktop.Core
                 return addedCompanyId;
             }
 
-            _pathService.WriteAllText(settingsDirectory,
+            _pathService.WriteAllText(settingsFilePath,
                 JsonConvert.SerializeObject(newSettingsContent, Formatting.Indented));
 
             message = "Successfully migrated settings.";

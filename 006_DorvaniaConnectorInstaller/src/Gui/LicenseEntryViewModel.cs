@@ -19,7 +19,7 @@ namespace Dorvania.Connector.Installer.Gui
         internal const string DefaultErrorTitle = "An unexpected error has occurred";
         internal const string DefaultErrorDescription = "Please try again and, if the problem persists, contact support.";
 
-        private readonly IInstallSequence? _installOrAddCompanyCommand;
+        private readonly IInstallSequence? _installSequence;
         private readonly IProgressTrackerFactory _trackerFactory;
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace Dorvania.Connector.Installer.Gui
         private TaskbarItemProgressState _taskbarProgressState;
 
         public LicenseEntryViewModel(
-            IInstallSequence? installOrAddCompanyCommand,
+            IInstallSequence? installSequence,
             IInstallerConfig config,
             IProgressTrackerFactory trackerFactory
         )
@@ -66,7 +66,7 @@ namespace Dorvania.Connector.Installer.Gui
                 _windowIcon = new BitmapImage(iconUri);
             }
 
-            _installOrAddCompanyCommand = installOrAddCompanyCommand;
+            _installSequence = installSequence;
             _trackerFactory = trackerFactory;
 
             // Cancel is disabled during an install; closing is requested through a bound flag
@@ -238,7 +238,7 @@ namespace Dorvania.Connector.Installer.Gui
             // The install runs off the UI thread; the continuation runs whether it succeeds,
             // faults or is cancelled.
             System.Threading.Tasks.Task
-                .Run(() => _installOrAddCompanyCommand!.ExecuteInstall(Guid.Parse(LicenseKey), tracker, DialogService ?? new DialogService()))
+                .Run(() => _installSequence!.ExecuteInstall(Guid.Parse(LicenseKey), tracker, DialogService ?? new DialogService()))
                 .ContinueWith(t => OnInstallComplete(t, tracker));
         }
 

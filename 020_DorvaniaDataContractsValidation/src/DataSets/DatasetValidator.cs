@@ -10,7 +10,7 @@ namespace Dorvania.DataContracts.Validation.DataSets
     public abstract class DatasetValidator
     {
         // ReSharper disable once InconsistentNaming
-        private static readonly JsonSerializerOptions Serializer = new JsonSerializerOptions
+        private static readonly JsonSerializerOptions SerializerOptions = new JsonSerializerOptions
         {
             Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping,
             PropertyNamingPolicy = JsonNamingPolicy.CamelCase,
@@ -22,14 +22,14 @@ namespace Dorvania.DataContracts.Validation.DataSets
         /// Enum values are read and written as their names rather than numbers; added once, before
         /// first use of the shared options.
         /// </summary>
-        static DatasetValidator() => Serializer.Converters.Add(new JsonStringEnumConverter());
+        static DatasetValidator() => SerializerOptions.Converters.Add(new JsonStringEnumConverter());
         public abstract Task<object> LoadData(Stream data);
         public abstract bool IsEmpty(in object data);
         public abstract ValidationResult Validate(in object data);
         /// <summary>
         /// The stream is disposed after deserializing, so callers must not reuse it.
         /// </summary>
-        protected static async Task<T> Deserialize<T>(Stream stream) { using var _ = stream; return await JsonSerializer.DeserializeAsync<T>(stream, Serializer); }
+        protected static async Task<T> Deserialize<T>(Stream stream) { using var _ = stream; return await JsonSerializer.DeserializeAsync<T>(stream, SerializerOptions); }
     }
 
     public abstract class DatasetValidator<TDataset> : DatasetValidator, IValidator
