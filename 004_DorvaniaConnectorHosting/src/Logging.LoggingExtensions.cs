@@ -219,7 +219,7 @@ namespace Dorvania.Connector.Hosting
         {
             // Ensure the startup logs are written first
             if (!svcs.Any(x => x.ImplementationType == typeof(Dorvania.Connector.Hosting.StartupLoggingService)))
-                ((Microsoft.Extensions.DependencyInjection.IServiceCollection)svcs).Insert(0, new Microsoft.Extensions.DependencyInjection.ServiceDescriptor(typeof(Microsoft.Extensions.Hosting.IHostedService), typeof(Dorvania.Connector.Hosting.StartupLoggingService), Microsoft.Extensions.DependencyInjection.ServiceLifetime.Transient));
+                svcs.Insert(0, new Microsoft.Extensions.DependencyInjection.ServiceDescriptor(typeof(Microsoft.Extensions.Hosting.IHostedService), typeof(Dorvania.Connector.Hosting.StartupLoggingService), Microsoft.Extensions.DependencyInjection.ServiceLifetime.Transient));
 
             // This overload adds no ILogger check, so calling it twice appends duplicate singleton
             // registrations, and the last registration of each is the one resolved.
@@ -227,7 +227,7 @@ namespace Dorvania.Connector.Hosting
             // before any hosted service registered earlier. Its ImplementationType check keeps it
             // to one entry. Its lifetime is transient, but hosted services are resolved once per
             // host, so it runs once per start.
-            svcs = (IServiceCollection)svcs
+            svcs = svcs
                 .AddSingleton<Dorvania.Infrastructure.Configuration.IConfigurationProvider, Dorvania.Infrastructure.Configuration.ConfigurationProvider>()
                 .AddSingleton<Dorvania.Infrastructure.ServiceClient.IServiceFactory, Dorvania.Infrastructure.ServiceClient.ServiceFactory>()
                 .AddSingleton<Dorvania.Connector.Logging.FileLogging.ILocalLogger>(localProvider =>
@@ -248,7 +248,7 @@ namespace Dorvania.Connector.Hosting
             {
                 // This will pipe uncaught exceptions through the configured loggers
 				if (!svcs.Any(x => x.ImplementationType == typeof(Dorvania.Connector.Hosting.GlobalExceptionLoggingService)))
-                    svcs = ServiceCollectionHostedServiceExtensions.AddHostedService<Dorvania.Connector.Hosting.GlobalExceptionLoggingService>((Microsoft.Extensions.DependencyInjection.IServiceCollection)svcs);
+                    svcs = ServiceCollectionHostedServiceExtensions.AddHostedService<Dorvania.Connector.Hosting.GlobalExceptionLoggingService>(svcs);
             }
 
             // The same collection instance is returned. AddSingleton and AddHostedService return

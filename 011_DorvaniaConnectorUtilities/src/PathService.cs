@@ -160,14 +160,12 @@ namespace Dorvania.Connector.Utilities
         {
             // Per-client folders are keyed by the connector's Key, while the client-less folder
             // uses its Name.
-            var tempPath = Path.Combine(Path.GetTempPath(), "dorvania", clientId.ToString(), _connectorTypeInfo.Key);
-            return tempPath;
+            return Path.Combine(Path.GetTempPath(), "dorvania", clientId.ToString(), _connectorTypeInfo.Key);
         }
 
         public string GetTempDirectory()
         {
-            var tempPath = Path.Combine(Path.GetTempPath(), "dorvania", _connectorTypeInfo.Name);
-            return tempPath;
+            return Path.Combine(Path.GetTempPath(), "dorvania", _connectorTypeInfo.Name);
         }
 
         [ExcludeFromCodeCoverage]

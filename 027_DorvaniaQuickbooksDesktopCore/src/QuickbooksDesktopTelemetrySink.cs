@@ -34,7 +34,7 @@ namespace Dorvania.QuickbooksDesktop.Core
             {
                 // The result is not checked, so an HTTP error status is not logged; only thrown
                 // exceptions are.
-                var httpResult = _client.Execute(new RestRequest("telemetry/event", Method.POST)
+                _client.Execute(new RestRequest("telemetry/event", Method.POST)
                     .AddJsonBody(evt));
             }
             catch (Exception e)

@@ -28,8 +28,7 @@ namespace Dorvania.QuickbooksDesktop.Installer
             var result = (int?) _registryKeyManager.GetValue(SubKey, "Release");
             // A missing value gives a null int?, and null >= n is false, so no install counts as
             // not reached.
-            var minReached = result >= MinVersion;
-            return minReached;
+            return result >= MinVersion;
         }
     }
 }
