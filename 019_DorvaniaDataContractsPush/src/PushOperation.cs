@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 
@@ -153,10 +154,10 @@ namespace Dorvania.DataContracts.Push
                 return Status switch
                 {
                     PushStatus.Unknown => 0,
-                    PushStatus.Pending => 202,
-                    PushStatus.Success => 200,
-                    PushStatus.Failed => 500,
-                    PushStatus.TimedOut => 504,
+                    PushStatus.Pending => (int)HttpStatusCode.Accepted,
+                    PushStatus.Success => (int)HttpStatusCode.OK,
+                    PushStatus.Failed => (int)HttpStatusCode.InternalServerError,
+                    PushStatus.TimedOut => (int)HttpStatusCode.GatewayTimeout,
                     _ => 0
                 };
             }

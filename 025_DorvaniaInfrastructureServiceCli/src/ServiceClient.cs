@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
@@ -204,7 +205,7 @@ namespace Dorvania.Infrastructure.ServiceClient
 
             // Any status from 400 upward throws, including 429 and 5xx, unless the caller passed
             // throwOnError false.
-            if (throwOnError && (int)response.StatusCode >= 400)
+            if (throwOnError && response.StatusCode >= HttpStatusCode.BadRequest)
             {
                 throw DorvaniaApiExceptionBuilder.Create(_clientName, response, ActivityScope.Current?.Id);
             }

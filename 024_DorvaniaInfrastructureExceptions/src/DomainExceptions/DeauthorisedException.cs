@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 
 namespace Dorvania.Infrastructure.Exceptions.DomainExceptions
 {
@@ -10,7 +11,7 @@ namespace Dorvania.Infrastructure.Exceptions.DomainExceptions
         /// own text is kept apart in PlatformErrorMessage.
         /// </summary>
         public DeauthorisedException(string platform, string errorMessage)
-            : base($"The {platform} API returned an unauthorized response.", 401)
+            : base($"The {platform} API returned an unauthorized response.", (int)HttpStatusCode.Unauthorized)
         {
             PlatformErrorMessage = errorMessage;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 
 namespace Dorvania.Infrastructure.Exceptions.DomainExceptions
 {
@@ -14,7 +15,7 @@ namespace Dorvania.Infrastructure.Exceptions.DomainExceptions
         }
 
         protected EntityNotFoundException(string message, Exception inner)
-            : base(message, 404, inner)
+            : base(message, (int)HttpStatusCode.NotFound, inner)
         {
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 
 namespace Dorvania.Infrastructure.Exceptions.DomainExceptions
 {
@@ -9,7 +10,7 @@ namespace Dorvania.Infrastructure.Exceptions.DomainExceptions
         /// Always 403, whatever the caller passes.
         /// </summary>
         public ForbiddenException(string message, Exception inner = null)
-            : base(message, 403, inner)
+            : base(message, (int)HttpStatusCode.Forbidden, inner)
         {
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using Dorvania.DataContracts.Validation;
 
 namespace Dorvania.Infrastructure.Exceptions.DomainExceptions
@@ -48,7 +49,7 @@ namespace Dorvania.Infrastructure.Exceptions.DomainExceptions
         /// details on DorvaniaException.Validation.
         /// </summary>
         protected ValidationException(string message, ValidationResult validation, Exception inner)
-            : base(message, 400, validation, inner)
+            : base(message, (int)HttpStatusCode.BadRequest, validation, inner)
         {
         }
     }

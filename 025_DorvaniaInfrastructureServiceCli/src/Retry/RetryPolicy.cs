@@ -48,7 +48,7 @@ namespace Dorvania.Infrastructure.ServiceClient.Retry
         {
         }
 
-        public Task<IRestResponse> ExecuteAsync(IServiceClient client, Func<IRestRequest> requestFactory, int retryLimit = 2, int timeoutMilliseconds = 30000)
+        public Task<IRestResponse> ExecuteAsync(IServiceClient client, Func<IRestRequest> requestFactory, int retryLimit = RetryTimeoutConstants.RetryCount, int timeoutMilliseconds = RetryTimeoutConstants.TimeoutMilliseconds)
         {
             return InternalExecuteAsync(client, async () =>
                                                 {
@@ -75,7 +75,7 @@ namespace Dorvania.Infrastructure.ServiceClient.Retry
                                                 }, retryLimit, timeoutMilliseconds);
         }
 
-        public Task<IRestResponse<T>> ExecuteAsync<T>(IServiceClient client, Func<IRestRequest> requestFactory, int retryLimit = 2, int timeoutMilliseconds = 30000)
+        public Task<IRestResponse<T>> ExecuteAsync<T>(IServiceClient client, Func<IRestRequest> requestFactory, int retryLimit = RetryTimeoutConstants.RetryCount, int timeoutMilliseconds = RetryTimeoutConstants.TimeoutMilliseconds)
         {
             return InternalExecuteAsync(client, async () =>
                                                 {
@@ -95,7 +95,7 @@ namespace Dorvania.Infrastructure.ServiceClient.Retry
                                                 }, retryLimit, timeoutMilliseconds);
         }
 
-        public Task<IRestResponse> ExecuteAsync(IRestClient client, Func<IRestRequest> requestFactory, int retryLimit = 2, int timeoutMilliseconds = 30000)
+        public Task<IRestResponse> ExecuteAsync(IRestClient client, Func<IRestRequest> requestFactory, int retryLimit = RetryTimeoutConstants.RetryCount, int timeoutMilliseconds = RetryTimeoutConstants.TimeoutMilliseconds)
         {
             return InternalExecuteAsync(client, async () =>
                                                 {
@@ -112,7 +112,7 @@ namespace Dorvania.Infrastructure.ServiceClient.Retry
                                                 }, retryLimit, timeoutMilliseconds);
         }
 
-        public Task<IRestResponse<T>> ExecuteAsync<T>(IRestClient client, Func<IRestRequest> requestFactory, int retryLimit = 2, int timeoutMilliseconds = 30000)
+        public Task<IRestResponse<T>> ExecuteAsync<T>(IRestClient client, Func<IRestRequest> requestFactory, int retryLimit = RetryTimeoutConstants.RetryCount, int timeoutMilliseconds = RetryTimeoutConstants.TimeoutMilliseconds)
         {
             return InternalExecuteAsync(client, async () =>
                                                 {
@@ -129,7 +129,7 @@ namespace Dorvania.Infrastructure.ServiceClient.Retry
                                                 }, retryLimit, timeoutMilliseconds);
         }
 
-        internal async Task<TResponse> InternalExecuteAsync<TResponse>(object client, Func<Task<TResponse>> responseFactory, int retryLimit = 2, int timeoutMilliseconds = 30000) where TResponse : IRestResponse
+        internal async Task<TResponse> InternalExecuteAsync<TResponse>(object client, Func<Task<TResponse>> responseFactory, int retryLimit = RetryTimeoutConstants.RetryCount, int timeoutMilliseconds = RetryTimeoutConstants.TimeoutMilliseconds) where TResponse : IRestResponse
         {
             // retry starts at -1 so the first retryable response makes it 0. With retryLimit 2
             // there are at most 3 attempts: the third retryable response gives retry 2 and throws.

@@ -1,3 +1,4 @@
+using System.Net;
 using Dorvania.Infrastructure.Exceptions;
 
 namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
@@ -11,7 +12,7 @@ namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
         public InstallQbdSdkFailedException(int msiExitCode)
             : base(
                 $"QuickBooks SDK install failed. Error code {msiExitCode}",
-                 500)
+                 (int)HttpStatusCode.InternalServerError)
         {
         }
     }

@@ -1,3 +1,4 @@
+using System.Net;
 using Dorvania.Infrastructure.Exceptions;
 
 namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
@@ -10,7 +11,7 @@ namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
         public QuickbooksSdkNotInstalledException()
             : base(
                 "QuickBooks SDK not installed",
-                400)
+                (int)HttpStatusCode.BadRequest)
         {
         }
     }

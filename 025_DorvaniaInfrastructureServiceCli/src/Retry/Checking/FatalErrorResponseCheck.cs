@@ -1,5 +1,6 @@
 namespace Dorvania.Infrastructure.ServiceClient.Retry.Checking
 {
+    using System.Net;
     using System.Threading.Tasks;
 
     using RestSharp;
@@ -22,7 +23,7 @@ namespace Dorvania.Infrastructure.ServiceClient.Retry.Checking
         public Task<bool> CheckCondition(IRestResponse response)
         {
             // Any 4xx or 5xx status counts as an error. A failed transport with status 0 does not.
-            return Task.FromResult((int) response.StatusCode >= 400);
+            return Task.FromResult(response.StatusCode >= HttpStatusCode.BadRequest);
         }
     }
 
