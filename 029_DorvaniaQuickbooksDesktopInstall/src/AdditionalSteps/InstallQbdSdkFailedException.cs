@@ -4,7 +4,7 @@ using Dorvania.Infrastructure.Exceptions;
 namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
 {
     /// <summary>
-    /// Raised when msiexec exits with a nonzero code; the code is kept in the message, with status
+    /// Raised when msiexec exits with a failure code; the code is kept in the message, with status
     /// 500.
     /// </summary>
     public class InstallQbdSdkFailedException : DorvaniaException

@@ -37,7 +37,7 @@ namespace Dorvania.QuickbooksDesktop.Installer.AdditionalSteps
         public override string Description => "Installing Qbd Sdk...";
 
         /// <summary>
-        /// A refusal gets its own explanation. Any other failure, including a nonzero msiexec exit,
+        /// A refusal gets its own explanation. Any other failure, including a failing msiexec exit,
         /// gets the generic disk and permission advice.
         /// </summary>
         public override (string Description, string UserMessage) DescribeException(Exception ex)
