@@ -1,9 +1,9 @@
 #!/bin/sh
 # Stand-in for the Windows machine state the installer steps read from the registry:
 #   .NET Framework 4.8  HKLM\SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full  Release=528040
-#                       (029 DotNetFrameworkInstalledQuery)
+#                       (DotNetFrameworkInstalledQuery)
 #   QuickBooks SDK      HKCR\CLSID\{22E885D7-FB0B-49E3-B905-CCA6BD526B52}
-#                       (029 QuickbooksSdkInstalledQuery)
+#                       (QuickbooksSdkInstalledQuery)
 # Written through Microsoft.Win32.Registry under Mono (csharp -e), so it lands where
 # Mono's emulated registry reads it (~/.mono/registry, /etc/mono/registry for HKLM).
 # usage: machine-setup.sh [--without-sdk]   (--without-sdk removes the SDK key)

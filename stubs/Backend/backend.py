@@ -5,15 +5,15 @@
 # usage: backend.py --port 0 --secret S --client-id G --client-name N
 #                   --icon FILE --logo FILE --package-dir DIR --record FILE
 #
-# Routes (see 027 Clients/QuickBooksApiClient.cs, 027 ServerLogClient.cs,
-# 027 QuickbooksDesktopTelemetrySink.cs, 029 InstallerPlatformInfo.cs):
+# Routes (see Clients/QuickBooksApiClient.cs, ServerLogClient.cs,
+# QuickbooksDesktopTelemetrySink.cs, InstallerPlatformInfo.cs):
 #   GET  clients/{id}                -> {"id","name","iconUrl","logoUrl"}, 404 if unknown
 #   GET  connector/update-package-uri-> JSON string: absolute URL of the package
 #   GET  files/update.zip            -> zip of the top-level files of --package-dir
 #   GET  files/client_icon|client_logo -> the icon / logo file
 #   POST log, POST telemetry/event   -> 204, body appended to --record
 #   GET  company/{id}                -> always 404 CompanyNotFoundException (not licensed)
-# Every request needs "Authorization: Basic base64(secret)" (as 025 ServiceClient
+# Every request needs "Authorization: Basic base64(secret)" (as ServiceClient
 # builds it), else 401.
 import argparse
 import base64
@@ -81,8 +81,8 @@ class Handler(BaseHTTPRequestHandler):
 
     def do_GET(self):
         parts = self.route()
-        # Package and branding files are fetched with a plain HTTP client (005
-        # InstallerHttpService), which sends no Basic header, so they are open.
+        # Package and branding files are fetched with a plain HTTP client
+        # (InstallerHttpService), which sends no Basic header, so they are open.
         if parts == ["files", "update.zip"]:
             return self.send(200, build_zip(args.package_dir), "application/zip")
         if parts == ["files", "client_icon"]:

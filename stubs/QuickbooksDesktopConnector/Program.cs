@@ -1,5 +1,5 @@
 // Stand-in for the QuickBooks Desktop connector program (QuickbooksDesktopConnector.exe)
-// that the installer starts from the install folder (005 StartConnectorStep, e.g. "/u").
+// that the installer starts from the install folder (StartConnectorStep, e.g. "/u").
 // It appends the arguments it was started with to connector-args.log beside itself,
 // then keeps running until it is stopped (killed).
 using System;

@@ -19,8 +19,8 @@ namespace QuickbooksDesktopInstaller.Tests.Support
             ProgramFolder = Path.Combine(Root, programFolderName);
             Directory.CreateDirectory(Home);
             Directory.CreateDirectory(ProgramFolder);
-            // The program's own build output, beside the tests' (029_…/bin/Debug/net48).
-            var built = Path.Combine(Directory.GetDirectories(Repository, "029_*")[0], "bin", TestBin.Parent!.Name, TestBin.Name);
+            // The program's own build output, beside the tests' (Dorvania.QuickbooksDesktop.Installer/bin/Debug/net48).
+            var built = Path.Combine(Path.Combine(Repository, "Dorvania.QuickbooksDesktop.Installer"), "bin", TestBin.Parent!.Name, TestBin.Name);
             foreach (var file in Directory.GetFiles(built))
             {
                 File.Copy(file, Path.Combine(ProgramFolder, Path.GetFileName(file)));
