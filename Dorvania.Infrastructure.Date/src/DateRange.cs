@@ -107,18 +107,18 @@ namespace Dorvania.Infrastructure.Date
         /// <summary>
         /// Drops the time of day and the day, keeping Kind Unspecified.
         /// </summary>
-        public static DateTime GetMonthStart(DateTime monthStart)
+        public static DateTime GetMonthStart(DateTime timeInMonth)
         {
-            return new DateTime(monthStart.Year, monthStart.Month, 1);
+            return new DateTime(timeInMonth.Year, timeInMonth.Month, 1);
         }
 
         /// <summary>
         /// Returns midnight of the last day, e.g. 2024-02-10 gives 2024-02-29 00:00, so times later
         /// that day fall outside an All-inclusive Contains.
         /// </summary>
-        public static DateTime GetMonthEnd(DateTime monthStart)
+        public static DateTime GetMonthEnd(DateTime timeInMonth)
         {
-            var result = new DateTime(monthStart.Year, monthStart.Month, 1);
+            var result = new DateTime(timeInMonth.Year, timeInMonth.Month, 1);
             result = result.AddMonths(1);
             return result.AddDays(-1);
         }
