@@ -258,14 +258,18 @@ namespace QuickbooksDesktopInstaller.Tests
         [Fact]
         public async Task TransientRetryBacksOffAndReports()
         {
-            var answers = new Queue<int>(new[] { 503, 200 });
+            var answers = new Queue<int>(new[] { 503, 200, 502, 200 });
             using var listener = new TestHttpListener(r => (answers.Dequeue(), "{}"));
             var log = new StringWriter();
+            var client = new ServiceClient(listener.BaseUri.ToString(), "RetryClient");
 
-            var response = await new ServiceClient(listener.BaseUri.ToString(), "RetryClient").ExecuteWithTransientAsync(() => new RestRequest("slow"), new LogWriterReporter(log), retryLimit: 1);
+            var response = await client.ExecuteWithTransientAsync(() => new RestRequest("slow"), new LogWriterReporter(log), retryLimit: 1);
+            // The rate-limit client also retries a transient answer that is not a rate limit.
+            var limited = await client.ExecuteWithRateLimitAsync(() => new RestRequest("limited"), new LogWriterReporter(log), retryLimit: 1);
 
-            Assert.Equal(200, (int)response.StatusCode);
-            Assert.Equal("Retrying slow waiting for 1000 milliseconds", log.ToString().Trim());
+            Assert.Equal((200, 200), ((int)response.StatusCode, (int)limited.StatusCode));
+            Assert.Equal(new[] { "Retrying slow waiting for 1000 milliseconds", "Retrying limited waiting for 1000 milliseconds" },
+                log.ToString().Trim().Split(new[] { Environment.NewLine }, StringSplitOptions.None));
             Assert.Equal(new[] { 1000, 1500, 2500 }, Enumerable.Range(0, 3).Select(i => RisingPrimesBackOff.Instance.Wait(null, i).Item1));
         }
 

@@ -23,7 +23,7 @@ namespace Dorvania.Infrastructure.ServiceClient.Retry
 
         public static RetryPolicy CreateRateLimitRetryClient(IReportWarning reportErrorAction)
         {
-            return new RetryPolicy(reportErrorAction, RisingPrimesBackOff.Instance, new AndErrorResponseChecker(RateLimitedResponseCheck.Instance, TransientErrorResponseCheck.Instance), FatalErrorResponseCheck.Instance);
+            return new RetryPolicy(reportErrorAction, RisingPrimesBackOff.Instance, new OrErrorResponseChecker(RateLimitedResponseCheck.Instance, TransientErrorResponseCheck.Instance), FatalErrorResponseCheck.Instance);
         }
 
         public static RetryPolicy CreateTransientRetryClient(IReportWarning reportErrorAction)
