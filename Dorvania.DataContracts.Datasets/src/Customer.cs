@@ -84,7 +84,7 @@ namespace Dorvania.DataContracts.Datasets
         public DateTime? SourceModifiedDate { get; set; }
 
         /// <summary>
-        /// Collections start empty, which the sparse deletion check depends on.
+        /// Collections start empty; the sparse deletion check also takes a null one as empty.
         /// </summary>
         public Customer()
         {
@@ -95,7 +95,7 @@ namespace Dorvania.DataContracts.Datasets
         /// <summary>
         /// True when the record only marks a deletion: it has a non-blank Id, Status is Archived,
         /// and every other field is unset. Unlike CreditNote, a whitespace-only Id is rejected
-        /// here. The Count checks throw if Addresses or Contacts were set to null.
+        /// here. Addresses or Contacts set to null count as empty.
         /// </summary>
         public bool IsSparseDeleted()
         {
@@ -110,8 +110,8 @@ namespace Dorvania.DataContracts.Datasets
                    && Phone == null
                    && RegistrationNumber == null
                    && TaxNumber == null
-                   && Addresses.Count == 0
-                   && Contacts.Count == 0;
+                   && (Addresses == null || Addresses.Count == 0)
+                   && (Contacts == null || Contacts.Count == 0);
         }
     }
 }

@@ -117,8 +117,7 @@ public partial class Supplier: IDatasetEntity, IDatasetCanBeSparseDeleted
     public string? DefaultCurrency { get; set; }
 
     /// <summary>
-    /// Addresses must never be null when IsSparseDeleted runs, because that check reads
-    /// Addresses.Count without a null guard.
+    /// Addresses starts empty; IsSparseDeleted also takes a null list as empty.
     /// </summary>
     public Supplier()
     {
@@ -134,8 +133,7 @@ public partial class Supplier: IDatasetEntity, IDatasetCanBeSparseDeleted
         // A supplier counts as sparse deleted only when Id is set, Status is Archived and every
         // other listed field is null or empty. A single non-null field, for example a leftover
         // SupplierName, makes this false. RegistrationNumber is not part of the test, so a value
-        // there leaves the result unchanged. A null Addresses list throws here instead of
-        // returning false.
+        // there leaves the result unchanged. A null Addresses list counts as empty.
         return (
             // Id is still required - used as the 'deleted Id marker'
             Id != null &&
@@ -151,7 +149,7 @@ public partial class Supplier: IDatasetEntity, IDatasetCanBeSparseDeleted
             Phone == null &&
             TaxNumber == null &&
             DefaultCurrency == null &&
-            (Addresses.Count == 0)
+            (Addresses == null || Addresses.Count == 0)
         );
     }
 }

@@ -247,6 +247,8 @@ namespace QuickbooksDesktopInstaller.Tests
             foreach (var list in new[] { "LineItems", "PaymentAllocations" }.Where(_ => entity is DirectTransaction)) Set(entity, list, null);
 
             Assert.True(entity.IsSparseDeleted());
+            foreach (var list in new[] { "Addresses", "Contacts" }.Where(name => type.GetProperty(name) != null)) Set(entity, list, null);
+            Assert.True(entity.IsSparseDeleted());
             var property = type.GetProperty(spoiler);
             property.SetValue(entity, property.PropertyType == typeof(string) ? (object)"set" : DateTime.UtcNow);
             Assert.False(entity.IsSparseDeleted());
