@@ -8,8 +8,8 @@ namespace Dorvania.QuickbooksDesktop.Contract
         public int? TitleRow { get; set; }
 
         /// <summary>
-        /// Typed as an int, so a non-numeric title cannot be held here.
+        /// The title text, as in QbdColData and QbdTextRow.
         /// </summary>
-        public int? Value { get; set; }
+        public string Value { get; set; }
     }
 }
